@@ -1,0 +1,166 @@
+using Weltador.Application.Docman.OfficeAddinDomain.Interfaces;
+using Weltador.Application.Docman.OfficeAddinDomain.Model;
+using Weltador.Application.Docman.OfficeAddinLocalization.Model;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Security.AccessControl;
+using System.Text.RegularExpressions;
+using Weltador.Application.Docman.OfficeAddinDomain.Exceptions;
+
+namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
+{
+  public class DefaultIEECommunicationProvider : IIEECommunicationProvider
+  {
+    private readonly ILauncher exeLauncher;
+
+    private readonly IRandomFolderGenerator randomFolderGenerator;
+    protected readonly IDocumentWriter documentWriter;
+    protected readonly ExportSettings exportSettings;
+    private readonly ILauncher webLauncher;
+
+
+    public string EnterpriseExplorerUrl => exportSettings.EntrepriseExplorerURL.Trim() + "/main/ifsapplications/web/assistant/CreateDocumentUsingAddin/CreateDocumentAssistant";
+    public string EnterpriseExplorerUrlArguments
+    {
+      get {
+        string attention = OutlookDocument.Attention;
+        string docPostType = OutlookDocument.DocPostType;
+        string letterDate = OutlookDocument.LetterDate;
+
+        return @"?$action=SetupSourceInfo{VarFilePath:'" + FilePath + @"',VarFileName:'" + FileName + @"',VarTitle:'" + FileNamewithoutExt + @"',VarPostType:'" + docPostType + @"',VarLetterDate:'" + letterDate + @"',VarAttention:'" + attention + @"',VarFileCount:" + FileCount + @"}";
+      }
+    }
+
+    public string EnterpriseExplorerPath => exportSettings.EnterpriseExplorerPath.Trim();
+    public string EnterpriseExplorerPathArguments
+    {
+      get {
+        string attention = OutlookDocument.Attention;
+        string docPostType = OutlookDocument.DocPostType;
+        string letterDate = OutlookDocument.LetterDate;
+        return @"?$action=SetupSourceInfo{VarFilePath:'" + FilePath+ @"',VarFileName:'" + FileName + @"',VarTitle:'" + FileNamewithoutExt + @"',VarPostType:'"+docPostType+ @"',VarLetterDate:'" + letterDate + @"',VarAttention:'" + attention+ "',VarFileCount:" +FileCount+ @"}";
+      }
+    }
+
+    string TargetScreenParameter =>  exportSettings.TargetScreen == TargetScreen.Default ? "DOCINFO_DEF" : "DOCINFO_ALT";
+
+    string LocalCheckOutPath => exportSettings.LocalCheckOutPath.EndsWith("\\") ? exportSettings.LocalCheckOutPath: exportSettings.LocalCheckOutPath + "\\";
+
+    public string RandomFolder { get; set; }
+    string ApplicationType { get; set; }
+    string FileName { get; set; }
+    string FilePath { get; set; }
+
+    string TempFolder => System.IO.Path.Combine(LocalCheckOutPath, "Temp", RandomFolder);
+    string FileNamewithoutExt{ get; set; }
+
+    int FileCount { get; set; }
+
+
+
+    public DefaultIEECommunicationProvider(
+      IDocumentWriter documentWriter,
+      ExportSettings exportSettings, ILauncher webLauncher,
+      ILauncher exeLauncher,
+      IRandomFolderGenerator randomFolderGenerator)
+    {
+      this.documentWriter = documentWriter;
+      this.exportSettings = exportSettings;
+      this.webLauncher = webLauncher;
+      this.exeLauncher = exeLauncher;
+      this.randomFolderGenerator = randomFolderGenerator;
+
+      RandomFolder = "";
+    }
+
+    public void SaveAndPerformActions(IEnumerable<Document> officeDocuments, BackgroundWorker bgWrk)
+    {
+      if (bgWrk.CancellationPending==false)
+      {
+        ReportOperationStatus(LocalizedStrings.InitSaveDocumentMsg, bgWrk);
+        RandomFolder = GetNewRandomFolder();
+      }
+      if (bgWrk.CancellationPending == false)
+      {
+        ReportOperationStatus(LocalizedStrings.SaveDocumentMsg, bgWrk);
+        documentWriter.Write(officeDocuments, RandomFolder);
+      }
+      if (bgWrk.CancellationPending == false)
+      {
+        ReportOperationStatus(LocalizedStrings.LaunchingMgmtMsg, bgWrk);
+
+        this.getFilePath(officeDocuments);
+        SendSavedDocumentsToIEE();
+      }
+
+      ReportOperationStatus(LocalizedStrings.CompletedMsg, bgWrk);
+    }
+
+    public string GetNewRandomFolder()
+    {
+      return randomFolderGenerator.GetRandomFolder(
+              System.IO.Path.Combine(exportSettings.LocalCheckOutPath, "Temp"));
+    }
+
+    public IDocumentWriter GetDocumentWriterValue()
+    {
+      return documentWriter;
+    }
+
+    public void SendSavedDocumentsToIEE()
+    {
+      if (exportSettings.EnterpriseExplorerIsClickOnceDeployed)
+      {
+        webLauncher.Launch(EnterpriseExplorerUrl, EnterpriseExplorerUrlArguments);
+      }
+      else
+      {
+        exeLauncher.Launch(EnterpriseExplorerPath, EnterpriseExplorerPathArguments);
+      }
+    }
+    public void ReportOperationStatus(LocalizedStrings currentStatus, BackgroundWorker bgWorker)
+    {
+      bgWorker.ReportProgress(0, currentStatus);
+    }
+
+
+    public void setApplicationType(string type)
+    {
+      this.ApplicationType = type;
+    }
+
+
+    public void getFilePath(IEnumerable<Document> documents)
+    {
+      OfficeAddinIOFacade facade = new OfficeAddinIOFacade(new ExportSettings { LocalCheckOutPath = @"thePath" });
+      var shortenedDocumentNames = documents.Select(x => x.FileName).ToList();
+      int numberOfFiles = facade.getFileCount(documents);
+
+      FileNamewithoutExt= null;
+      if (numberOfFiles == 1)
+      {
+        this.FileName = facade.getFileName(documents);
+        this.FilePath = this.TempFolder + "\\Office Add-In temp files\\" + this.FileName;
+        this.FilePath = Regex.Replace(FilePath, @"[\\]", @"\\");
+        FileNamewithoutExt = shortenedDocumentNames[0].ToString();
+        FileCount = 1;
+      }
+      else
+      {
+        this.FilePath = this.TempFolder + "\\Office Add-In temp files";
+        this.FilePath = Regex.Replace(FilePath, @"[\\]", @"\\");
+        FileName = facade.getFileName(documents);
+        foreach (string fileName in shortenedDocumentNames)
+        {
+          FileNamewithoutExt = FileNamewithoutExt + ","+ fileName;
+        }
+        FileCount = numberOfFiles;
+      }
+      FileNamewithoutExt = FileNamewithoutExt.TrimStart(',');
+    }
+
+
+  }
+}
