@@ -10,7 +10,7 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Exceptions
   [Serializable]
   public class AddinIEEInterfaceException : AddinException
   {
-    public override LocalizedStrings DefaultErrorMessage => LocalizedStrings.ErrorCommunicatingFailedMsg;
+    public override LocalizedStrings DefaultErrorMessage => LocalizedStrings.DlgErrorAddinIEEInteropException;
 
     public AddinIEEInterfaceException()
     {

@@ -11,7 +11,7 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Exceptions
     /// <summary>
     /// The message to display when thrown
     /// </summary>
-    public override LocalizedStrings DefaultErrorMessage => LocalizedStrings.RegistryProblemMsg;
+    public override LocalizedStrings DefaultErrorMessage => LocalizedStrings.DlgErrorAddinRegistryException;
 
     public AddinRegistryException()
     {

@@ -12,7 +12,7 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Exceptions
     /// <summary>
     /// The message to display when thrown
     /// </summary>
-    public override LocalizedStrings DefaultErrorMessage => LocalizedStrings.OfficeExportErrorMsg;
+    public override LocalizedStrings DefaultErrorMessage => LocalizedStrings.DlgErrorOfficeInteropException;
 
     public OfficeInteropException()
     {

@@ -44,7 +44,7 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
       }
     }
 
-    string TargetScreenParameter =>  exportSettings.TargetScreen == TargetScreen.Default ? "DOCINFO_DEF" : "DOCINFO_ALT";
+    string TargetScreenParameter =>  exportSettings.TargetScreen == TargetScreen.DocumentRevision ? "DOCINFO_DEF" : "DOCINFO_ALT";
 
     string LocalCheckOutPath => exportSettings.LocalCheckOutPath.EndsWith("\\") ? exportSettings.LocalCheckOutPath: exportSettings.LocalCheckOutPath + "\\";
 
@@ -79,23 +79,23 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
     {
       if (bgWrk.CancellationPending==false)
       {
-        ReportOperationStatus(LocalizedStrings.InitSaveDocumentMsg, bgWrk);
+        ReportOperationStatus(LocalizedStrings.ThreadOpGenerateTempFolderStructure, bgWrk);
         RandomFolder = GetNewRandomFolder();
       }
       if (bgWrk.CancellationPending == false)
       {
-        ReportOperationStatus(LocalizedStrings.SaveDocumentMsg, bgWrk);
+        ReportOperationStatus(LocalizedStrings.ThreadOpWritingFilesToDisk, bgWrk);
         documentWriter.Write(officeDocuments, RandomFolder);
       }
       if (bgWrk.CancellationPending == false)
       {
-        ReportOperationStatus(LocalizedStrings.LaunchingMgmtMsg, bgWrk);
+        ReportOperationStatus(LocalizedStrings.ThreadOpLaunchingWELTADOREnterpExplorer, bgWrk);
 
         this.getFilePath(officeDocuments);
         SendSavedDocumentsToIEE();
       }
 
-      ReportOperationStatus(LocalizedStrings.CompletedMsg, bgWrk);
+      ReportOperationStatus(LocalizedStrings.ThreadOpCompletingRequest, bgWrk);
     }
 
     public string GetNewRandomFolder()

@@ -7,7 +7,7 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
     /// <summary>
     /// Provides a framework agnostic interface for logging
     /// </summary>
-    public class Logger : ILogger
+    public class Logger : Weltador.Application.Docman.OfficeAddinDomain.Interfaces.ILogger
     {
         readonly NLog.Logger logger;
 

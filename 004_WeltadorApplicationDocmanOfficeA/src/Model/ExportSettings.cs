@@ -128,27 +128,27 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Model
         {
             IList<LocalizedStrings> result = new List<LocalizedStrings>();
             // The general error message is always first, followed by one entry per failing check.
-            result.Add(LocalizedStrings.sbErrorMessage);
+            result.Add(LocalizedStrings.DlgErrorMsgTheFollowingFieldsAreInvalid);
             if (this.Language.IsNullOrEmpty())
             {
-                result.Add(LocalizedStrings.lblError_LanguagesNotSet);
+                result.Add(LocalizedStrings.DlgErrorMsgLanguageCannotBeEmpty);
             }
 
             if (this.DocBaseURL.IsNullOrEmpty())
             {
-                result.Add(LocalizedStrings.lblError_BaseDocURLNotSet);
+                result.Add(LocalizedStrings.DlgErrorMsgDocBaseUrlCannotBeEmpty);
             }
 
             if (this.LocalCheckOutPath.IsNullOrEmpty())
             {
-                result.Add(LocalizedStrings.lblError_DocumentsFolderPathNotSet);
+                result.Add(LocalizedStrings.DlgErrorMsgLocalCheckOutPathCannoBeEmpty);
             }
 
             // An unset path adds both the not-set and the invalid-path messages, as long as Exists
             // is false for it.
             if (!this.LocalCheckOutPath.Exists())
             {
-                result.Add(LocalizedStrings.lblError_DocumentsFolderPathInValid);
+                result.Add(LocalizedStrings.DlgErrorMsgLocalCheckOutPathDoesntExist);
             }
 
             // Only the URL or the path is checked, matching the ClickOnce flag, just as in
@@ -157,22 +157,22 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Model
             {
                 if (this.EntrepriseExplorerURL.IsNullOrEmpty())
                 {
-                    result.Add(LocalizedStrings.lblError_EntrepriseExplorerURLNotSet);
+                    result.Add(LocalizedStrings.DlgErrorMsgIeeUrlCannotBeEmpty);
                 }
                 else if (!CheckIsValidUrl(this.EntrepriseExplorerURL))
                 {
-                    result.Add(LocalizedStrings.lblError_EntrepriseExplorerURLNotValid);
+                    result.Add(LocalizedStrings.DlgErrorMsgIeeUrlEmptyOrWrongFormat);
                 }
             }
             else
             {
                 if (this.EnterpriseExplorerPath.IsNullOrEmpty())
                 {
-                    result.Add(LocalizedStrings.lblError_EntrepriseExplorerPathNotSet);
+                    result.Add(LocalizedStrings.DlgErrorMsgIeePathCannotBeEmpty);
                 }
                 else if (!System.IO.File.Exists(this.EnterpriseExplorerPath))
                 {
-                    result.Add(LocalizedStrings.lblError_EntrepriseExplorerPathNotValid);
+                    result.Add(LocalizedStrings.DlgErrorMsgIeePathDoesntExist);
                 }
             }
             return result;

@@ -109,6 +109,10 @@ namespace Weltador.Application.Docman.OfficeAddinLocalization.Model
 		/// numeric value would then name a different key.
 		/// </summary>
 		BtnYes,
-		BtnNo
+		BtnNo,
+		AddinIEESending,
+		String_MailExportingToIEE,
+		String_MailSenderIdentified,
+		EITHERERROR
 	}
 }

@@ -70,7 +70,7 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
                 EnterpriseExplorerPath = "",
                 DocBaseURL = "https://documentation.example/",
                 LocalCheckOutPath = DefaultLocalCheckOutPath,
-                TargetScreen = TargetScreen.NET,
+                TargetScreen = TargetScreen.DocumentRevision,
             };
         }
         public ExportSettings Get()
@@ -211,16 +211,16 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
             // treated as invalid.
             string screen = Registry.Read<string>(SETTINGS_KEY, TARGET_SCREEN);
 
-            if (screen == TargetScreen.NET.ToString())
-                return TargetScreen.NET;
+            if (screen == TargetScreen.DocumentRevision.ToString())
+                return TargetScreen.DocumentRevision;
 
-            if (screen == TargetScreen.PLSQL.ToString())
-                return TargetScreen.PLSQL;
+            if (screen == TargetScreen.AlternateLayout.ToString())
+                return TargetScreen.AlternateLayout;
 
             // An unknown value marks the repository invalid, records the reason and repairs the
             // registry with the default.
             isValid = false;
-            AppendErrorMessage(Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings.DSOutlookSettingsInvalidTargetScreen);
+            AppendErrorMessage(Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings.DlgErrorMsgTargetScreenInRegistryIsInvalid);
             Write(TARGET_SCREEN, DefaultSettings.TargetScreen.ToString());
             return DefaultSettings.TargetScreen;
         }
@@ -233,7 +233,7 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
         {
             if (isInvalidBecause.Count == 0)
             {
-                isInvalidBecause.Add(Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings.DSRegistryInvalidSettings);
+                isInvalidBecause.Add(Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings.DlgErrorMsgRegistryError);
             }
             isInvalidBecause.Add(errorMessage);            
         }

@@ -47,9 +47,9 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
                 EnterpriseExplorerPath = "",
                 DocBaseURL = "https://documentation.example/",
                 LocalCheckOutPath = DefaultLocalCheckOutPath,
-                SaveOptions = EmailSaveOptions.Dialog,
-                TargetScreen = TargetScreen.NET,
-                EmailFormat = EmailFormat.Draft
+                SaveOptions = EmailSaveOptions.AskMeEveryTime,
+                TargetScreen = TargetScreen.DocumentRevision,
+                EmailFormat = EmailFormat.MSG
             };
         }
 
@@ -103,19 +103,19 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
             string formatString = Registry.Read<string>(SETTINGS_KEY, EMAIL_FORMAT);
             // Matching is exact against the enum names; any other text, including an absent value,
             // falls through to the default and a validation error.
-            if (formatString == EmailFormat.NoFormatting.ToString())
-                return EmailFormat.NoFormatting;
-            if (formatString == EmailFormat.Draft.ToString())
-                return EmailFormat.Draft;
-            if (formatString == EmailFormat.Save.ToString())
-                return EmailFormat.Save;
-            if (formatString == EmailFormat.Send.ToString())
-                return EmailFormat.Send;
-            if (formatString == EmailFormat.EmailWithAttachment.ToString())
-                return EmailFormat.EmailWithAttachment;
+            if (formatString == EmailFormat.MSG.ToString())
+                return EmailFormat.MSG;
+            if (formatString == EmailFormat.TXT.ToString())
+                return EmailFormat.TXT;
+            if (formatString == EmailFormat.RTF.ToString())
+                return EmailFormat.RTF;
+            if (formatString == EmailFormat.HTML.ToString())
+                return EmailFormat.HTML;
+            if (formatString == EmailFormat.WORD.ToString())
+                return EmailFormat.WORD;
 
             isValid = false;
-            AppendErrorMessage(LocalizedStrings.DSOutlookSettingsInvalidEmailFormat);
+            AppendErrorMessage(LocalizedStrings.DlgErrorMsgEmailFormatInRegistryIsInvalid);
             Write(EMAIL_FORMAT, defaultSettings.EmailFormat.ToString());
             return defaultSettings.EmailFormat;
         }
@@ -123,17 +123,17 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
         private EmailSaveOptions ReadSaveOptions()
         {
             string saveOptionString = Registry.Read<string>(SETTINGS_KEY, EMAIL_SAVE_OPTIONS);
-            if (saveOptionString == EmailSaveOptions.NoSave.ToString())
-                return EmailSaveOptions.NoSave;
-            if (saveOptionString == EmailSaveOptions.Save.ToString())
-                return EmailSaveOptions.Save;
-            if (saveOptionString == EmailSaveOptions.Attach.ToString())
-                return EmailSaveOptions.Attach;
-            if (saveOptionString == EmailSaveOptions.Dialog.ToString())
-                return EmailSaveOptions.Dialog;
+            if (saveOptionString == EmailSaveOptions.EmailOnly.ToString())
+                return EmailSaveOptions.EmailOnly;
+            if (saveOptionString == EmailSaveOptions.CompleteEmail.ToString())
+                return EmailSaveOptions.CompleteEmail;
+            if (saveOptionString == EmailSaveOptions.AttachmentsOnly.ToString())
+                return EmailSaveOptions.AttachmentsOnly;
+            if (saveOptionString == EmailSaveOptions.AskMeEveryTime.ToString())
+                return EmailSaveOptions.AskMeEveryTime;
 
             isValid = false;
-            AppendErrorMessage(LocalizedStrings.DSOutlookSettingsInvalidSaveOption);
+            AppendErrorMessage(LocalizedStrings.DlgErrorMsgEmailSaveOptionInRegistryIsInvalid);
             Write(EMAIL_SAVE_OPTIONS, defaultSettings.SaveOptions.ToString());
             return defaultSettings.SaveOptions;
         }
