@@ -33,20 +33,20 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure
         /// <summary>
         /// Composes several localized strings into one message before showing it.
         /// </summary>
-        public void Send(IList<LocalizedStrings> message, string language, LocalizedStrings caption = LocalizedStrings.ABOUT_DLG_TITLE, MessageType messageType = MessageType.Information)
+        public void Send(IList<LocalizedStrings> message, string language, LocalizedStrings caption = LocalizedStrings.DlgAbout, MessageType messageType = MessageType.Information)
         {
             var localizedMessage = this.localizationService.Compose(message, language);
             this.Send(localizedMessage, this.localizationService.Get(caption, language), messageType);
         }
 
-        public void Send(LocalizedStrings messageHeader, string messageBody, string language, LocalizedStrings caption = LocalizedStrings.ABOUT_DLG_TITLE, MessageType messageType = MessageType.Information)
+        public void Send(LocalizedStrings messageHeader, string messageBody, string language, LocalizedStrings caption = LocalizedStrings.DlgAbout, MessageType messageType = MessageType.Information)
         {
             // The localized header comes first, then the free text body on a new line.
             var localizedMessage = this.localizationService.Get(messageHeader, language) + "\n" + messageBody;
             this.Send(localizedMessage, this.localizationService.Get(caption, language), messageType);
         }
 
-        public UserAnswer AskUser(LocalizedStrings message, string language, LocalizedStrings caption = LocalizedStrings.ABOUT_DLG_TITLE)
+        public UserAnswer AskUser(LocalizedStrings message, string language, LocalizedStrings caption = LocalizedStrings.DlgAbout)
         {
             DialogResult result = MessageBox.Show(
                 this.localizationService.Get(message, language),

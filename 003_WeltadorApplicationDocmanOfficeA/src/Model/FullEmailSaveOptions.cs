@@ -24,7 +24,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Model
             {
                 // Only the complete-mail option needs a document layout, at least one of single or
                 // separate. Every other option is always valid.
-                return this.SaveOption == EmailSaveOptions.CompleteEmailWithAttachments ? (SaveAsSingleDocument || SaveAsSeparateDocuments) : true;
+                return this.SaveOption == EmailSaveOptions.CompleteEmail ? (SaveAsSingleDocument || SaveAsSeparateDocuments) : true;
             }
         }
         public IList<LocalizedStrings> IsInvalidBecause
@@ -36,7 +36,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Model
                 {
                     // Both reasons are added together, so the message shown explains the missing
                     // choice and that either layout is acceptable.
-                    reasons.AddRange(new List<LocalizedStrings>() { LocalizedStrings.MissingSaveChoiceInformation, LocalizedStrings.EITHERERROR });
+                    reasons.AddRange(new List<LocalizedStrings>() { LocalizedStrings.DlgErrorMsgSaveOptionsValidation, LocalizedStrings.EITHERERROR });
                 }
                 return reasons;
             }

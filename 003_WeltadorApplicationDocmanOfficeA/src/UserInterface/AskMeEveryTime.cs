@@ -31,13 +31,13 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
 
         private void LocalizeForm()
         {
-            this.Text = GetLocalizedString(LocalizedStrings.ABOUT_DLG_TITLE);
-            this.lblWhatToSave.Text = GetLocalizedString(LocalizedStrings.ASK_MEL_MAIN_TEXT);
-            this.rbEmailOnly.Text = GetLocalizedString(LocalizedStrings.RB_EMAIL_ONLY);
-            this.rbAttachmentsOnly.Text = GetLocalizedString(LocalizedStrings.RB_ATTACHMENT_PDF_ONLY);
-            this.rbCompleteEmail.Text = GetLocalizedString(LocalizedStrings.RB_ATT_AND_EMAIL);
-            this.btnOk.Text = GetLocalizedString(LocalizedStrings.DLG_OK);
-            this.btnCancel.Text = GetLocalizedString(LocalizedStrings.DLG_CANCEL);
+            this.Text = GetLocalizedString(LocalizedStrings.DlgAbout);
+            this.lblWhatToSave.Text = GetLocalizedString(LocalizedStrings.LblWhatToSave);
+            this.rbEmailOnly.Text = GetLocalizedString(LocalizedStrings.RbEmailOnly);
+            this.rbAttachmentsOnly.Text = GetLocalizedString(LocalizedStrings.RbAttachmentsOnly);
+            this.rbCompleteEmail.Text = GetLocalizedString(LocalizedStrings.RbCompleteEmail);
+            this.btnOk.Text = GetLocalizedString(LocalizedStrings.BtnOk);
+            this.btnCancel.Text = GetLocalizedString(LocalizedStrings.BtnCancel);
         }
 
         private string GetLocalizedString(LocalizedStrings localizedStrings)
@@ -91,7 +91,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
 
         private void rbCompleteEmail_CheckedChanged(object sender, EventArgs e)
         {
-            FullSaveOptions.SaveOption = EmailSaveOptions.CompleteEmailWithAttachments;
+            FullSaveOptions.SaveOption = EmailSaveOptions.CompleteEmail;
         }
     }
 }

@@ -61,42 +61,42 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
       private void LocalizeForm()
       {
          // Form.
-         this.Text = this.GetLocalizedString( LocalizedStrings.Settings );
+         this.Text = this.GetLocalizedString( LocalizedStrings.DlgSettings );
 
          // General.
-         this.lblGeneral.Text     = this.GetLocalizedString( LocalizedStrings.General );
-         this.lblLanguage.Text    = this.GetLocalizedString( LocalizedStrings.Language );
+         this.lblGeneral.Text     = this.GetLocalizedString( LocalizedStrings.LblGeneral );
+         this.lblLanguage.Text    = this.GetLocalizedString( LocalizedStrings.LblLanguage );
          // The items are added before LoadLanguage selects one, so the name returned by
          // GetLanguage can match an entry.
          ddLanguage.Items.AddRange( this.localizationService.GetAvailableLanguages().ToArray<object>() );
-         this.btnLanguageFiles.Text = this.GetLocalizedString( LocalizedStrings.LanguageFiles );
+         this.btnLanguageFiles.Text = this.GetLocalizedString( LocalizedStrings.BtnLanguageFiles );
 
          // How to open IEE. 
 
          // The caption of the group.
-         this.gpSelectHowToOpenIEE.Text = this.GetLocalizedString( LocalizedStrings.SelectHowToOpenIEE );
+         this.gpSelectHowToOpenIEE.Text = this.GetLocalizedString( LocalizedStrings.GpSelectHowToOpenIEE );
          
          // URL caption.
-         this.rbIeeUrl.Text = this.GetLocalizedString( LocalizedStrings.IeeUrl );
+         this.rbIeeUrl.Text = this.GetLocalizedString( LocalizedStrings.LblIeeUrl );
                  
          // Network share caption.
-         this.rbIeePath.Text = this.GetLocalizedString( LocalizedStrings.IeeNetworkFolder );
+         this.rbIeePath.Text = this.GetLocalizedString( LocalizedStrings.LblIeePath );
 
          // IEE Textbox caption.
-         this.lblIee.Text = this.GetLocalizedString( LocalizedStrings.ExIe );
+         this.lblIee.Text = this.GetLocalizedString( LocalizedStrings.LblIee );
 
          // Documentation base URL.
-         this.lblDocBaseUrl.Text = this.GetLocalizedString( LocalizedStrings.DocBaseUrl );
+         this.lblDocBaseUrl.Text = this.GetLocalizedString( LocalizedStrings.LblDocBaseUrl );
 
          // Local check-out path
-         this.lblLocalCheckOutPath.Text = this.GetLocalizedString( LocalizedStrings.LocalCheckOutPath );
+         this.lblLocalCheckOutPath.Text = this.GetLocalizedString( LocalizedStrings.LblLocalCheckOutPath );
 
-         this.btnBrowseLocalCheckoutPath.Text           = this.GetLocalizedString( LocalizedStrings.Browse );
-         this.btnBrowseIeePath.Text = this.GetLocalizedString( LocalizedStrings.Browse );
+         this.btnBrowseLocalCheckoutPath.Text           = this.GetLocalizedString( LocalizedStrings.BtnBrowse );
+         this.btnBrowseIeePath.Text = this.GetLocalizedString( LocalizedStrings.BtnBrowse );
 
          // Apply button and cancel button.
-         this.btnSave.Text   = this.GetLocalizedString( LocalizedStrings.Apply );
-         this.btnCancel.Text = this.GetLocalizedString( LocalizedStrings.Cancel );
+         this.btnSave.Text   = this.GetLocalizedString( LocalizedStrings.BtnSave );
+         this.btnCancel.Text = this.GetLocalizedString( LocalizedStrings.BtnCancel );
       }
 
       private string GetLocalizedString( LocalizedStrings localizedString )
@@ -143,7 +143,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
          string path = this.Settings.LocalCheckOutPath.EndsWith( @"\" ) ? this.Settings.LocalCheckOutPath :
                        this.Settings.LocalCheckOutPath + @"\";
 
-         string selectedFolderPath = this.messageSender.AskUserToSelectAFolder( this.GetLocalizedString( LocalizedStrings.SelectLocalCheckOutFolder ), path );
+         string selectedFolderPath = this.messageSender.AskUserToSelectAFolder( this.GetLocalizedString( LocalizedStrings.DlgBrowseLocalCheckoutPath ), path );
 
          // A null or empty result means the picker returned no folder, and the current path is
          // kept. The text box is set directly so it shows the new value at once.
@@ -156,7 +156,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
 
       private void btnBrowseIeePath_Click( object sender, EventArgs e )
       {
-         string selectedFilePath = this.messageSender.AskUserToSelectAFile( this.GetLocalizedString( LocalizedStrings.SelectApplicationPath ),
+         string selectedFilePath = this.messageSender.AskUserToSelectAFile( this.GetLocalizedString( LocalizedStrings.DlgBrowseIeePath ),
                                                                             this.Settings.EnterpriseExplorerPath,
                                                                             "Executable files (*.exe)|*.exe|All files (*.*)|*.*" );
 
@@ -188,7 +188,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
          }
          else
          {
-            this.messageSender.Send( this.Settings.IsInvalidBecause, this.currentLanguage, LocalizedStrings.Ok, MessageType.Information );
+            this.messageSender.Send( this.Settings.IsInvalidBecause, this.currentLanguage, LocalizedStrings.BtnOk, MessageType.Information );
          }
       }
 

@@ -59,45 +59,45 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
 
       private void LocalizeForm()
       {
-         Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormTitle);
+         Text = GetLocalizedString(LocalizedStrings.DlgSettings);
 
-         lblGeneral.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormGeneralTitle);
+         lblGeneral.Text = GetLocalizedString(LocalizedStrings.LblGeneral);
 
-         lblLanguage.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormLblLanguage);
+         lblLanguage.Text = GetLocalizedString(LocalizedStrings.LblLanguage);
          ddLanguage.Items.AddRange(localizationService.GetAvailableLanguages().ToArray());
-         btnLanguageFiles.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormBtnLanguageFiles);
+         btnLanguageFiles.Text = GetLocalizedString(LocalizedStrings.BtnLanguageFiles);
 
-         gpSelectHowToOpenIEE.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormGpSelectHowToOpenIEE);
-         rbIeeUrl.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormRbIeeUrl);
-         lblIee.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormIee);
-         rbIeePath.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormRbIeePath);
+         gpSelectHowToOpenIEE.Text = GetLocalizedString(LocalizedStrings.GpSelectHowToOpenIEE);
+         rbIeeUrl.Text = GetLocalizedString(LocalizedStrings.LblIeeUrl);
+         lblIee.Text = GetLocalizedString(LocalizedStrings.LblIee);
+         rbIeePath.Text = GetLocalizedString(LocalizedStrings.LblIeePath);
 
-         lblDocBaseUrl.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormLblDocBaseUrl);
-         lblLocalCheckOutPath.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormLblLocalCheckOutPath);
+         lblDocBaseUrl.Text = GetLocalizedString(LocalizedStrings.LblDocBaseUrl);
+         lblLocalCheckOutPath.Text = GetLocalizedString(LocalizedStrings.LblLocalCheckOutPath);
 
-         lblEmailFormat.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormLblEmailFormat);
+         lblEmailFormat.Text = GetLocalizedString(LocalizedStrings.LblEmailFormat);
          ddExportFormats.Items.AddRange(new[]
                                         {
-                                           GetLocalizedString(LocalizedStrings.GeneralMsgHtml),
-                                           GetLocalizedString(LocalizedStrings.GeneralOutlookRtf),
-                                           GetLocalizedString(LocalizedStrings.GeneralRtf),
-                                           GetLocalizedString(LocalizedStrings.GeneralPlainText),
-                                           GetLocalizedString(LocalizedStrings.GeneralEmlFile)
+                                           GetLocalizedString(LocalizedStrings.DdEmailFormatValueMSG),
+                                           GetLocalizedString(LocalizedStrings.DdEmailFormatValueTXT),
+                                           GetLocalizedString(LocalizedStrings.DdEmailFormatValueRTF),
+                                           GetLocalizedString(LocalizedStrings.DdEmailFormatValueHTML),
+                                           GetLocalizedString(LocalizedStrings.DdEmailFormatValueWORD)
                                         });
 
-         lblSaveOptions.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormLblSaveOptions);
+         lblSaveOptions.Text = GetLocalizedString(LocalizedStrings.LblGpSaveOptions);
 
-         gpSaveOptions.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormRadioGroup);
+         gpSaveOptions.Text = GetLocalizedString(LocalizedStrings.GpSaveOptions);
 
-         rbAskMeEverytime.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormAskMeEverytime);
-         rbEmailOnly.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormEmailOnly);
-         rbAttachmentsOnly.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormAttachmentsOnly);
-         rbCompleteEmail.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormCompleteEmail);
+         rbAskMeEverytime.Text = GetLocalizedString(LocalizedStrings.RbAskMeEveryTime);
+         rbEmailOnly.Text = GetLocalizedString(LocalizedStrings.RbEmailOnly);
+         rbAttachmentsOnly.Text = GetLocalizedString(LocalizedStrings.RbAttachmentsOnly);
+         rbCompleteEmail.Text = GetLocalizedString(LocalizedStrings.RbCompleteEmail);
 
-         btnBrowse.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormBtnBrowse);
-         btnBrowseIeePath.Text = GetLocalizedString(LocalizedStrings.OutlookSettingsFormBtnBrowse);
-         btnSave.Text = GetLocalizedString(LocalizedStrings.GeneralBtnOk);
-         btnCancel.Text = GetLocalizedString(LocalizedStrings.GeneralBtnCancel);
+         btnBrowse.Text = GetLocalizedString(LocalizedStrings.BtnBrowse);
+         btnBrowseIeePath.Text = GetLocalizedString(LocalizedStrings.BtnBrowse);
+         btnSave.Text = GetLocalizedString(LocalizedStrings.BtnOk);
+         btnCancel.Text = GetLocalizedString(LocalizedStrings.BtnCancel);
       }
 
       private string GetLocalizedString(LocalizedStrings localizedString)
@@ -152,7 +152,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
          // There is no default case, so any other value leaves every option unchecked and
          // SaveOptions as it was.
          switch (Settings.SaveOptions) {
-            case EmailSaveOptions.AskMeEverytime:
+            case EmailSaveOptions.AskMeEveryTime:
                rbAskMeEverytime.Checked = true;
                break;
             case EmailSaveOptions.EmailOnly:
@@ -173,7 +173,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
          // becomes "C:\Docs\". The untrimmed value is what gets passed on. A null
          // LocalCheckOutPath throws here.
          var path = Settings.LocalCheckOutPath.Trim().EndsWith("\\") ? Settings.LocalCheckOutPath : Settings.LocalCheckOutPath+"\\";
-         var chosenPath = messageSender.AskUserToSelectAFolder(GetLocalizedString(LocalizedStrings.GeneralMsgSelectFolder), path);
+         var chosenPath = messageSender.AskUserToSelectAFolder(GetLocalizedString(LocalizedStrings.DlgBrowseLocalCheckoutPath), path);
 
          if (chosenPath.IsNotNullNorEmpty()) {
             Settings.LocalCheckOutPath = chosenPath;
@@ -185,7 +185,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
 
       private void btnBrowseIeePath_Click(object sender, EventArgs e)
       {
-         var path = messageSender.AskUserToSelectAFile(GetLocalizedString(LocalizedStrings.GeneralMsgSelectEnterpriseExplorerPath), Settings.EnterpriseExplorerPath.Trim(), "Executable files (*.exe)|*.exe|All files (*.*)|*.*");
+         var path = messageSender.AskUserToSelectAFile(GetLocalizedString(LocalizedStrings.DlgBrowseIeePath), Settings.EnterpriseExplorerPath.Trim(), "Executable files (*.exe)|*.exe|All files (*.*)|*.*");
 
          if (path.IsNotNullNorEmpty()) {
             Settings.EnterpriseExplorerPath = path;
@@ -209,7 +209,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
          else {
             // On failure the dialog stays open, and the reason text is shown in the language the
             // dialog opened with.
-            messageSender.Send(Settings.IsInvalidBecause, currentLanguage, LocalizedStrings.OfficeAddinSettingsValidationError, MessageType.Information);
+            messageSender.Send(Settings.IsInvalidBecause, currentLanguage, LocalizedStrings.DlgCaption, MessageType.Information);
          }
       }
 
@@ -229,19 +229,19 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
          // An index of -1 (no selection) leaves EmailFormat unchanged.
          switch (ddExportFormats.SelectedIndex) {
             case 0:
-               Settings.EmailFormat = EmailFormat.Html;
+               Settings.EmailFormat = EmailFormat.MSG;
                break;
             case 1:
-               Settings.EmailFormat = EmailFormat.OutlookRtf;
+               Settings.EmailFormat = EmailFormat.TXT;
                break;
             case 2:
-               Settings.EmailFormat = EmailFormat.Rtf;
+               Settings.EmailFormat = EmailFormat.RTF;
                break;
             case 3:
-               Settings.EmailFormat = EmailFormat.Text;
+               Settings.EmailFormat = EmailFormat.HTML;
                break;
             case 4:
-               Settings.EmailFormat = EmailFormat.Eml;
+               Settings.EmailFormat = EmailFormat.WORD;
                break;
          }
       }
@@ -258,7 +258,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
          // CheckedChanged fires on both the button being cleared and the one being checked, so
          // only the checked one writes.
          if (rbAskMeEverytime.Checked) {
-            Settings.SaveOptions = EmailSaveOptions.AskMeEverytime;
+            Settings.SaveOptions = EmailSaveOptions.AskMeEveryTime;
          }
       }
 
