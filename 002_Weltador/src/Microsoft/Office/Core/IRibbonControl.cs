@@ -8,7 +8,7 @@ namespace Microsoft.Office.Core
     /// COM type for a ribbon control; the GUID must match the Office type so the runtime can map
     /// it.
     /// </summary>
-    [ComImport, TypeIdentifier, Guid("000C0395-0000-0000-C000-000000000046")]
+    [ComImport, Guid("000C0395-0000-0000-C000-000000000046")]
     public interface IRibbonControl
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Core
     /// <summary>
     /// Implemented by the add-in so Office can request its ribbon XML.
     /// </summary>
-    [Guid("000C0396-0000-0000-C000-000000000046"), TypeIdentifier, ComImport]
+    [Guid("000C0396-0000-0000-C000-000000000046"), ComImport]
     public interface IRibbonExtensibility
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace Microsoft.Office.Core
     /// <summary>
     /// Handle Office gives the add-in for refreshing ribbon controls.
     /// </summary>
-    [TypeIdentifier, Guid("000C03A7-0000-0000-C000-000000000046"), ComImport]
+    [Guid("000C03A7-0000-0000-C000-000000000046"), ComImport]
     public interface IRibbonUI
     {
         /// <summary>

@@ -6,7 +6,6 @@ namespace Microsoft.Office.Tools {
     /// Its embedded identity comes from the GUID.
     /// </summary>
     [global::System.Reflection.DefaultMemberAttribute("Item")]
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("c3a84bf1-e95b-4d23-952d-59e35673958e")]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     public interface CustomTaskPaneCollection : System.Collections.Generic.IEnumerable<Microsoft.Office.Tools.CustomTaskPane>, System.Collections.IEnumerable, System.IDisposable {
@@ -24,7 +23,6 @@ namespace Microsoft.Office.Tools {
     /// InterfaceIsIUnknown: members are bound by their vtable order, so their order here must not
     /// change.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("857D6117-1E7B-422B-A9E3-F907304C709A")]
     [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
@@ -42,7 +40,6 @@ namespace Microsoft.Office.Tools {
     /// <summary>
     /// Also vtable-bound, so the member order below must be kept.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("D576C22C-643C-4FB7-B8F1-2B9091456358")]
     [global::System.Runtime.InteropServices.InterfaceTypeAttribute(global::System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
     [global::System.Runtime.InteropServices.ComImportAttribute()]

@@ -5,7 +5,6 @@ namespace Microsoft.Office.Interop.Outlook {
     /// Embedded COM type: the interop runtime matches it to Outlook's Categories interface by this
     /// GUID, so the GUID and the dispatch ids below must stay as they are.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("000630E4-0000-0000-C000-000000000046")]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     public interface _Categories : System.Collections.IEnumerable {
@@ -32,7 +31,6 @@ namespace Microsoft.Office.Interop.Outlook {
     /// through its position in the interface, so adding or removing members does not shift the
     /// others.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("00063034-0000-0000-C000-000000000046")]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     public interface _MailItem {
@@ -217,7 +215,6 @@ namespace Microsoft.Office.Interop.Outlook {
     /// Same rule as the other embedded types: this GUID identifies Outlook's NameSpace interface at
     /// runtime.
     /// </summary>
-    [global::System.Runtime.InteropServices.TypeIdentifierAttribute()]
     [global::System.Runtime.InteropServices.GuidAttribute("00063002-0000-0000-C000-000000000046")]
     [global::System.Runtime.InteropServices.ComImportAttribute()]
     public interface _NameSpace {

@@ -81,7 +81,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
         {
             // The base add-in has no send-mail flow; subclasses that support it override this,
             // otherwise the call always fails.
-            throw new AddinIEEInterfaceException(LocalizedStrings.AddinIEEErrorAborted);
+            throw new AddinIEEInterfaceException(LocalizedStrings.DlgErrorMsgMethodIsNotSupported);
         }
 
         protected void showProgressDialogAndPerformActionInBackground(BackgroundWorker backgroundWorker)

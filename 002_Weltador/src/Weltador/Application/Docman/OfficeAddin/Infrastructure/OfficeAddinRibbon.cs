@@ -87,7 +87,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
         public override string GetLabel(IRibbonControl ribbonControl)
         {
             // Unlisted control ids fall back to the general ribbon text.
-            var resourceId = LocalizedStrings.AddinRibbonText;
+            var resourceId = LocalizedStrings.FrmDocManOfficeAddin;
 
             switch (ribbonControl.Id)
             {
@@ -96,40 +96,40 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
                 case "taskBtnFileSaveAsNewDocument":
                 case "btnSaveAsNewDocument":
                 {
-                    resourceId = LocalizedStrings.AddinSaveAsNewDocument;
+                    resourceId = LocalizedStrings.BtnSaveAsNewDocument;
                     break;
                 }
 
                 case "btnAbout":
                 {
-                    resourceId = LocalizedStrings.AddinAboutText;
+                    resourceId = LocalizedStrings.BtnAbout;
                     break;
                 }
 
                 case "btnSettings":
                 {
-                    resourceId = LocalizedStrings.AddinSettingsText;
+                    resourceId = LocalizedStrings.BtnSettings;
                     break;
                 }
 
                 case "btnHelp":
                 {
-                    resourceId = LocalizedStrings.AddinHelpText;
+                    resourceId = LocalizedStrings.BtnHelp;
                     break;
                 }
                 case "weltador:tabWELTADOR":
                 {
-                    resourceId = LocalizedStrings.AddinRibbonTab;
+                    resourceId = LocalizedStrings.TabWELTADOR;
                     break;
                 }
                 case "grpDocMan":
                 {
-                    resourceId = LocalizedStrings.AddinRibbonDocManGroup;
+                    resourceId = LocalizedStrings.GrpDocMan;
                     break;
                 }
                 case "taskLblFileSaveAsNewDocument":
                 {
-                    resourceId = LocalizedStrings.AddinSaveAsNewDocumentTip;
+                    resourceId = LocalizedStrings.StipSaveAsNewDocument;
                     break;
                 }
             }
@@ -142,32 +142,32 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
 
         public override string GetSupertip(IRibbonControl ribbonControl)
         {
-            var resourceId = LocalizedStrings.AddinRibbonText;
+            var resourceId = LocalizedStrings.FrmDocManOfficeAddin;
 
             switch (ribbonControl.Id)
             {
                 case "taskBtnFileSaveAsNewDocument":
                 case "btnSaveAsNewDocument":
                 {
-                    resourceId = LocalizedStrings.AddinSaveAsNewDocumentTip;
+                    resourceId = LocalizedStrings.StipSaveAsNewDocument;
                     break;
                 }
 
                 case "btnAbout":
                 {
-                    resourceId = LocalizedStrings.AddinAboutTip;
+                    resourceId = LocalizedStrings.StipAbout;
                     break;
                 }
 
                 case "btnSettings":
                 {
-                    resourceId = LocalizedStrings.AddinSettingsTip;
+                    resourceId = LocalizedStrings.StipSettings;
                     break;
                 }
 
                 case "btnHelp":
                 {
-                    resourceId = LocalizedStrings.AddinHelpTip;
+                    resourceId = LocalizedStrings.StipHelp;
                     break;
                 }
             }

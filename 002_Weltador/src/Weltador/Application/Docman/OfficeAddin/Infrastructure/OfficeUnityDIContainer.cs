@@ -2,7 +2,9 @@ using Weltador.Application.Docman.OfficeAddinDomain.Infrastructure;
 using Weltador.Application.Docman.OfficeAddinDomain.Interfaces;
 using Weltador.Application.Docman.OfficeAddinLocalization.Infrastructure;
 using Weltador.Application.Docman.OfficeAddinLocalization.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 
 namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
 {

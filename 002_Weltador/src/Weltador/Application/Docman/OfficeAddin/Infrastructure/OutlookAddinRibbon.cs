@@ -97,7 +97,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
 
         public override string GetLabel(IRibbonControl ribbonControl)
         {
-            var resourceId = LocalizedStrings.AddinRibbonText;
+            var resourceId = LocalizedStrings.FrmDocManOfficeAddin;
 
             switch (ribbonControl.Id)
             {
@@ -105,55 +105,55 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
                 case "cmMultipleItemsSave":
                 case "cmTextSave":
                 {
-                    resourceId = LocalizedStrings.AddinContextMenuSave;
+                    resourceId = LocalizedStrings.BtnSaveAsNewDocumentRMB;
                     break;
                 }
 
                 case "cmTextSendAndSave":
                 {
-                    resourceId = LocalizedStrings.AddinContextMenuSendAndSave;
+                    resourceId = LocalizedStrings.BtnSendAndSaveAsNewDocumentRMB;
                     break;
                 }
 
                 case "btnSaveAsNewDocument":
                 {
-                    resourceId = LocalizedStrings.AddinSaveAsNewDocument;
+                    resourceId = LocalizedStrings.BtnSaveAsNewDocument;
                     break;
                 }
                     
                 case "btnSendAndSaveAsNewDocument":
                     {
-                        resourceId = LocalizedStrings.AddinSendAndSaveAsNewDocument;
+                        resourceId = LocalizedStrings.BtnSendAndSaveAsNewDocument;
                         break;
                     }
 
                 case "btnAbout":
                 {
-                    resourceId = LocalizedStrings.AddinAboutText;
+                    resourceId = LocalizedStrings.BtnAbout;
                     break;
                 }
 
                 case "btnSettings":
                 {
-                    resourceId = LocalizedStrings.AddinSettingsText;
+                    resourceId = LocalizedStrings.BtnSettings;
                     break;
                 }
 
                 case "btnHelp":
                 {
-                    resourceId = LocalizedStrings.AddinHelpText;
+                    resourceId = LocalizedStrings.BtnHelp;
                     break;
                 }
                 
                 case "weltador:tabWELTADOR":
                 {
-                    resourceId = LocalizedStrings.AddinRibbonTab;
+                    resourceId = LocalizedStrings.TabWELTADOR;
                     break;
                 }
 
                 case "grpDocMan":
                 {
-                    resourceId = LocalizedStrings.AddinRibbonDocManGroup;
+                    resourceId = LocalizedStrings.GrpDocMan;
                     break;
                 }
             }
@@ -166,7 +166,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
         {
             // Unlisted control ids, including cmTextSendAndSave, fall back to the general ribbon
             // text.
-            var resourceId = LocalizedStrings.AddinRibbonText;
+            var resourceId = LocalizedStrings.FrmDocManOfficeAddin;
 
             switch (ribbonControl.Id)
             {
@@ -176,25 +176,25 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
                 case "btnSaveAsNewDocument":
                 case "btnSendAndSaveAsNewDocument":
                 {
-                    resourceId = LocalizedStrings.AddinSaveAsNewDocumentTip;
+                    resourceId = LocalizedStrings.StipSaveAsNewDocument;
                     break;
                 }
 
                 case "btnAbout":
                 {
-                    resourceId = LocalizedStrings.AddinAboutTip;
+                    resourceId = LocalizedStrings.StipAbout;
                     break;
                 }
 
                 case "btnSettings":
                 {
-                    resourceId = LocalizedStrings.AddinSettingsTip;
+                    resourceId = LocalizedStrings.StipSettings;
                     break;
                 }
 
                 case "btnHelp":
                 {
-                    resourceId = LocalizedStrings.AddinHelpTip;
+                    resourceId = LocalizedStrings.StipHelp;
                     break;
                 }
             }
