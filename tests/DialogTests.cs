@@ -85,7 +85,7 @@ namespace Weltador.Application.Docman.Tests
                         FormDriver.Type(form, "txtLocalCheckOutPath", "");
                         FormDriver.Click(form, "btnSave");
                     })
-                    .On(form => !(form is OfficeSettings), message => message.Close())
+                    .Press("OK")
                     .On<OfficeSettings>(form =>
                     {
                         stillOpen = true;

@@ -60,6 +60,13 @@ namespace Weltador.Application.Docman.Tests
             return this;
         }
 
+        /// <summary>Presses the button with the text on the first dialog that shows one, such as a message box.</summary>
+        public FormDriver Press(string buttonText)
+        {
+            return On(form => form.Controls.OfType<Button>().Any(b => b.Text == buttonText),
+                form => form.Controls.OfType<Button>().First(b => b.Text == buttonText).PerformClick());
+        }
+
         public static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true).Single();

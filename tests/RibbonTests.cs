@@ -27,7 +27,7 @@ namespace Weltador.Application.Docman.Tests
             public object Context { get; }
         }
 
-        private class RibbonUI : IRibbonUI
+        public class RibbonUI : IRibbonUI
         {
             public readonly List<string> Invalidated = new List<string>();
             public void InvalidateControl(string controlId) { Invalidated.Add(controlId); }

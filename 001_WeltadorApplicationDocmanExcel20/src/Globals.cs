@@ -66,3 +66,15 @@ namespace Weltador.Application.Docman.Excel2010Addin {
         private static ThisRibbonCollection _ThisRibbonCollection;
     }
 }
+
+namespace Weltador.Application.Docman.Excel2010Addin {
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "12.0.0.0")]
+    internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase {
+        
+        internal ThisRibbonCollection(Microsoft.Office.Tools.Ribbon.RibbonFactory factory) : 
+                base(factory) {
+        }
+    }
+}

@@ -58,6 +58,10 @@ namespace Weltador.Application.Docman.Excel2010Addin
         /// <param name="e">event data - optimal even handler parameter</param>
         private void ThisAddIn_Startup(object sender, EventArgs e)
         {
+            var applicationEvents = (AppEvents_Event)this.Application;
+            applicationEvents.NewWorkbook += this.OnNewWorkbook;
+            applicationEvents.WorkbookOpen += this.OnWorkbookOpen;
+            applicationEvents.WorkbookBeforeClose += this.OnWorkbookBeforeClose;
         }
         
         /// <summary>
@@ -186,6 +190,27 @@ namespace Weltador.Application.Docman.Excel2010Addin
         }
 
         #region VSTO generated code
+        /// <summary>
+        /// Created by the VSTO runtime, which hands over the factory for the host's objects.
+        /// </summary>
+        [System.Diagnostics.DebuggerNonUserCode()]
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public ThisAddIn(Microsoft.Office.Tools.Excel.ApplicationFactory factory, System.IServiceProvider serviceProvider) :
+                base(factory, serviceProvider, "AddIn", "ThisAddIn")
+        {
+            Globals.Factory = factory;
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InternalStartup()
+        {
+            this.Startup += new System.EventHandler(ThisAddIn_Startup);
+            this.Shutdown += new System.EventHandler(ThisAddIn_Shutdown);
+        }
+
         /// <summary>
         /// The custom task panes of the add-in.
         /// </summary>

@@ -129,10 +129,10 @@ namespace Weltador.Application.Docman.Excel2010Addin.Infrastructure
         /// <returns>Flag represting if the user agrees.</returns>
         private bool UserAgreesToSaveIt()
         {
-            LocalizedStrings title = LocalizedStrings.MSG_NODOCAVAILABLE;
-            LocalizedStrings message = LocalizedStrings.MSG_NODOCAVAILABLE_ASKTOSAVE;
+            LocalizedStrings title = LocalizedStrings.DlgCaption;
+            LocalizedStrings message = LocalizedStrings.DlgAskUserToSaveADocument;
 
-            UserAnswer answer = this.messageSender.AskUser(title, settings.Language, message);
+            UserAnswer answer = this.messageSender.AskUser(message, settings.Language, title);
             // Any answer other than Yes, including a cancelled dialog, counts as refusal.
             return answer == UserAnswer.Yes;
         }

@@ -10,7 +10,9 @@ namespace Weltador.Application.Docman.Excel2010Addin.Infrastructure
     using Weltador.Application.Docman.OfficeAddinDomain.Model;
     using Weltador.Application.Docman.OfficeAddinStorage.Infrastructure;
     using Weltador.Application.Docman.OfficeAddinStorage.Interfaces;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Injection;
+    using Unity.Lifetime;
 
     /// <summary>
     /// Defines the proper Unity DI Container implementation

@@ -42,7 +42,7 @@ namespace Weltador.Application.Docman.Excel2010Addin.Infrastructure
             else
             {
                 // Callers get an exception, never a null workbook, when nothing is active.
-                throw new OfficeInteropException(LocalizedStrings.MSG_NO_SCENE);
+                throw new OfficeInteropException(LocalizedStrings.DlgErrorMsgNoDocumentsWereSelected);
             }
         }
 

@@ -35,6 +35,8 @@ namespace Microsoft.Office.Tools {
         /// containerComponent.
         /// </summary>
         Microsoft.Office.Tools.CustomTaskPaneCollection CreateCustomTaskPaneCollection(System.IServiceProvider serviceProvider, Microsoft.Office.Tools.IHostItemProvider hostItemProvider, string primaryCookie, string identifier, object containerComponent);
+        
+        Microsoft.Office.Tools.SmartTagCollection CreateSmartTagCollection(System.IServiceProvider serviceProvider, Microsoft.Office.Tools.IHostItemProvider hostItemProvider, string primaryCookie, string identifier, object containerComponent);
     }
 
     /// <summary>
