@@ -21,33 +21,64 @@ namespace Weltador.Application.Docman.Tests
         }
     }
 
-    /// <summary>The Excel add-in in the Excel stand-in; the tests call the ribbon callbacks as the host does.</summary>
-    public class ExcelAddinTests : IClassFixture<ExcelHost>
+    public class WordHost : AddinHost
     {
-        private readonly ExcelHost host;
-        private ExcelApplication Excel => ExcelHost.Excel;
+        public static readonly Microsoft.Office.Interop.Word.WordApplication Word = new Microsoft.Office.Interop.Word.WordApplication();
 
-        public ExcelAddinTests(ExcelHost host)
+        public WordHost() : base(typeof(Weltador.Application.Docman.Word2010Addin.ThisAddIn).Assembly, Word)
+        {
+        }
+    }
+
+    /// <summary>The Word add-in in the Word stand-in.</summary>
+    public class WordAddinTests : DocumentAddinJobs<WordHost>
+    {
+        public WordAddinTests(WordHost host) : base(host, WordHost.Word, ".docx")
+        {
+        }
+
+        [Fact]
+        public void WithNoDocumentOpenTheExportEndsInOfficeInteropException()
+        {
+            var error = Assert.Throws<System.Reflection.TargetInvocationException>(() => host.OnUi(() => host.Ribbon.SaveAsNewDocument(AddinHost.Control("btnSaveAsNewDocument"))));
+
+            Assert.IsType<OfficeAddinDomain.Exceptions.OfficeInteropException>(error.InnerException);
+        }
+    }
+
+    /// <summary>
+    /// The jobs that the Excel and Word add-ins share, through ThisAddIn started by the VSTO
+    /// stand-in in the host's application object and the ribbon callbacks, as the host calls them.
+    /// </summary>
+    public abstract class DocumentAddinJobs<THost> : IClassFixture<THost> where THost : AddinHost
+    {
+        protected readonly THost host;
+        private readonly Microsoft.Office.Tools.HostFiles files;
+        private readonly string extension;
+
+        protected DocumentAddinJobs(THost host, Microsoft.Office.Tools.HostFiles files, string extension)
         {
             this.host = host;
-            foreach (var workbook in Excel.Files)
+            this.files = files;
+            this.extension = extension;
+            foreach (var file in files.Files)
             {
-                Excel.Close(workbook);
+                files.Close(file);
             }
         }
 
-        private static string NewFile(string content)
+        protected string NewFile(string content)
         {
-            var file = Path.Combine(TestSetup.NewFolder(), "Budget " + Guid.NewGuid().ToString("N").Substring(0, 6) + ".xlsx");
+            var file = Path.Combine(TestSetup.NewFolder(), "Budget " + Guid.NewGuid().ToString("N").Substring(0, 6) + extension);
             File.WriteAllText(file, content);
             return file;
         }
 
         [Fact]
-        public void SavedWorkbookIsExportedClosedAndToasted()
+        public void SavedDocumentIsExportedClosedAndToasted()
         {
             var file = NewFile("figures");
-            Excel.Open(file);
+            files.Open(file);
 
             host.OnUi(() => host.Ribbon.SaveAsNewDocument(AddinHost.Control("btnSaveAsNewDocument")));
             AddinHost.WaitFor(() => System.Windows.Forms.Application.OpenForms.OfType<Toast>().Any());
@@ -58,13 +89,13 @@ namespace Weltador.Application.Docman.Tests
             Assert.StartsWith(Path.Combine(host.CheckOut, "Temp"), exported);
             var list = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(exported)), "Correspondence temp files", "Check In File List.txt");
             Assert.Contains(exported, File.ReadAllText(list));
-            Assert.Equal(0, Excel.Workbooks.Count);
+            Assert.Equal(0, files.Count);
         }
 
         [Fact]
-        public void NewWorkbookIsExportedOnlyWhenTheUserSavesIt()
+        public void NewDocumentIsExportedOnlyWhenTheUserSavesIt()
         {
-            var refused = (ExcelWorkbook)Excel.New();
+            var refused = files.New();
             host.OnUi(() =>
             {
                 using (var driver = new FormDriver())
@@ -75,9 +106,9 @@ namespace Weltador.Application.Docman.Tests
             });
             host.WaitUntilExported();
             Assert.Equal(string.Empty, refused.Path);
-            Excel.Close(refused);
+            files.Close(refused);
 
-            var accepted = (ExcelWorkbook)Excel.New();
+            var accepted = files.New();
             host.OnUi(() =>
             {
                 using (var driver = new FormDriver())
@@ -89,7 +120,17 @@ namespace Weltador.Application.Docman.Tests
             host.WaitUntilExported();
             Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.Personal), accepted.Path);
             Assert.True(File.Exists(AddinHost.ExportedFile(accepted.Name)));
-            Assert.DoesNotContain(refused.Name + ".xlsx", File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "iee.log")));
+            Assert.DoesNotContain(refused.Name + extension, File.ReadAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "iee.log")));
+        }
+    }
+
+    /// <summary>The Excel add-in in the Excel stand-in; the tests call the ribbon callbacks as the host does.</summary>
+    public class ExcelAddinTests : DocumentAddinJobs<ExcelHost>
+    {
+        private ExcelApplication Excel => ExcelHost.Excel;
+
+        public ExcelAddinTests(ExcelHost host) : base(host, ExcelHost.Excel, ".xlsx")
+        {
         }
 
         [Fact]

@@ -50,3 +50,14 @@ namespace Weltador.Application.Docman.Word2010Addin
         private static ThisRibbonCollection _ThisRibbonCollection;
     }
 }
+
+namespace Weltador.Application.Docman.Word2010Addin
+{
+    [GeneratedCode("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "12.0.0.0")]
+    internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase
+    {
+        internal ThisRibbonCollection(Microsoft.Office.Tools.Ribbon.RibbonFactory factory) : base(factory)
+        {
+        }
+    }
+}

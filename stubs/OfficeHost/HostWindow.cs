@@ -19,6 +19,7 @@ namespace OfficeHost
             new Dictionary<string, Func<(object, string, string)>>
             {
                 ["excel"] = () => (new Microsoft.Office.Interop.Excel.ExcelApplication(), "Weltador.Application.Docman.Excel2010Addin", "Microsoft.Excel.Workbook"),
+                ["word"] = () => (new Microsoft.Office.Interop.Word.WordApplication(), "Weltador.Application.Docman.Word2010Addin", "Microsoft.Word.Document"),
             };
 
         private static readonly XNamespace CustomUI = "http://schemas.microsoft.com/office/2009/07/customui";
@@ -228,7 +229,7 @@ namespace OfficeHost
             catch (Exception exception)
             {
                 var error = exception is TargetInvocationException && exception.InnerException != null ? exception.InnerException : exception;
-                MessageBox.Show(this, error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, error.GetType().Name + ": " + error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             RefreshFiles();
         }

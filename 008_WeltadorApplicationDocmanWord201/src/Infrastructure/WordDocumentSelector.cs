@@ -26,7 +26,7 @@ namespace Weltador.Application.Docman.Word2010Addin.Infrastructure
 
             if (selectedDocuments.Count > 0) return selectedDocuments;
             // Callers get an exception rather than an empty list when no document is open.
-            throw new OfficeInteropException(LocalizedStrings.DP_Msg_NoDocumentsAvailable);
+            throw new OfficeInteropException(LocalizedStrings.DlgErrorMsgNoDocumentsWereSelected);
         }
 
         private bool ThereAreOpenDocuments()

@@ -76,7 +76,7 @@ namespace Weltador.Application.Docman.Word2010Addin.Infrastructure
 
         private bool UserAgreesToSaveIt()
         {
-            return messageSender.AskUser(LocalizedStrings.DP_Msg_SaveDocument, settings.Language, LocalizedStrings.String_Start_Export) == UserAnswer.YES;
+            return messageSender.AskUser(LocalizedStrings.DlgAskUserToSaveADocument, settings.Language, LocalizedStrings.DlgCaption) == UserAnswer.Yes;
         }
 
         public void CloseActiveDocument()

@@ -9,7 +9,9 @@ using Weltador.Application.Docman.OfficeAddinStorage.Infrastructure;
 using Weltador.Application.Docman.OfficeAddinStorage.Interfaces;
 using Weltador.Application.Docman.Word2010Addin.Infrastructure;
 using Weltador.Application.Docman.Word2010Addin.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 
 namespace Weltador.Application.Docman.Word2010Addin.Infrastructure
 {
