@@ -70,11 +70,17 @@ namespace Weltador.Application.Docman.Tests
 
         public static IRibbonControl Control(string id, object context = null) => new RibbonTests.Control(id, context);
 
+        /// <summary>Waits for the IEE stand-in's line that holds the text.</summary>
+        public static string IeeLine(string text)
+        {
+            var log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "iee.log");
+            return WaitFor(() => File.Exists(log) ? File.ReadAllLines(log).LastOrDefault(l => l.Contains(text)) : null);
+        }
+
         /// <summary>Waits for the IEE stand-in's line that names the file, and gives the exported file's path.</summary>
         public static string ExportedFile(string fileName)
         {
-            var log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "iee.log");
-            var line = WaitFor(() => File.Exists(log) ? File.ReadAllLines(log).LastOrDefault(l => l.Contains("VarFileName:" + fileName + ",")) : null);
+            var line = IeeLine("VarFileName:" + fileName + ",");
             var path = line.Substring(line.IndexOf("VarFilePath:") + "VarFilePath:".Length);
             return path.Substring(0, path.IndexOf(",VarFileName")).Replace(@"\\", "/");
         }
@@ -98,9 +104,15 @@ namespace Weltador.Application.Docman.Tests
         public void WaitUntilExported()
         {
             var container = (IDependencyInjectionContainer)AddIn.GetType().GetProperty("Container").GetValue(AddIn);
-            var worker = (BackgroundWorker)typeof(OfficeAddin.Infrastructure.OfficeAddin)
-                .GetField("bgWorkerToExportToIee", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(container.Resolve<IOfficeAddin>());
-            WaitFor(() => !worker.IsBusy);
+            var addin = container.Resolve<IOfficeAddin>();
+            for (var type = addin.GetType(); type != null; type = type.BaseType)
+            {
+                foreach (var field in type.GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).Where(f => f.FieldType == typeof(BackgroundWorker)))
+                {
+                    var worker = (BackgroundWorker)field.GetValue(addin);
+                    WaitFor(() => !worker.IsBusy);
+                }
+            }
             // Mono runs one toast's loop at a time: a toast shown while another is open stays open.
             WaitFor(() => !System.Windows.Forms.Application.OpenForms.OfType<OfficeAddinCommonUI.UserInterface.Toast>().Any());
         }

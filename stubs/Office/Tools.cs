@@ -109,7 +109,7 @@ namespace Microsoft.Office.Tools
     /// <summary>
     /// The factory that the runtime hands to the add-in's constructor, for every host.
     /// </summary>
-    public class HostFactory : Excel.ApplicationFactory, Word.ApplicationFactory
+    public class HostFactory : Excel.ApplicationFactory, Word.ApplicationFactory, Outlook.Factory
     {
         public Ribbon.RibbonFactory GetRibbonFactory()
         {
@@ -214,6 +214,40 @@ namespace Microsoft.Office.Tools.Word
 {
     public interface ApplicationFactory : Factory
     {
+    }
+}
+
+namespace Microsoft.Office.Tools.Outlook
+{
+    public interface Factory : Tools.Factory
+    {
+    }
+
+    /// <summary>A form region of the add-in; the add-ins have none.</summary>
+    public interface IFormRegion
+    {
+    }
+
+    /// <summary>The base of an Outlook add-in's ThisAddIn class.</summary>
+    public class OutlookAddInBase : AddInBase
+    {
+        public OutlookAddInBase(Factory factory, IServiceProvider serviceProvider, string primaryCookie, string identifier)
+            : base(factory, serviceProvider, primaryCookie, identifier)
+        {
+        }
+
+        public IList<IFormRegion> GetFormRegions()
+        {
+            return new List<IFormRegion>();
+        }
+    }
+
+    /// <summary>The base of the add-in's ThisFormRegionCollection.</summary>
+    public class FormRegionCollectionBase
+    {
+        public FormRegionCollectionBase(IList<IFormRegion> list)
+        {
+        }
     }
 }
 

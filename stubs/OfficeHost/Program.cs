@@ -1,6 +1,7 @@
 // The start: a small WinForms stand-in for the Office window. `OfficeHost excel|word [FILE...]`
-// opens the files in the host's application object, loads the add-in through the VSTO stand-in,
-// shows the buttons that its ribbon XML declares and calls its callbacks as Office does.
+// opens the files in the host's application object, `OfficeHost outlook [MAIL.eml...]` puts the
+// mails into the Inbox; it loads the add-in through the VSTO stand-in, shows the buttons that its
+// ribbon XML declares and calls its callbacks as Office does.
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -13,6 +13,26 @@ namespace Weltador.Application.Docman.Outlook2010Addin
     public partial class ThisAddIn : Microsoft.Office.Tools.Outlook.OutlookAddInBase, IOutlookThisAddin
     {
         /// <summary>
+        /// Stores the reference to the DI wrapper.
+        /// </summary>
+        public IDependencyInjectionContainer Container { get; set; }
+
+        /// <summary>
+        /// The Outlook add-in's logging manager.
+        /// </summary>
+        private ILogManager logManager;
+
+        /// <summary>
+        /// Stores the Outlook add-in.
+        /// </summary>
+        private IOfficeAddin outlookAddin;
+
+        /// <summary>
+        /// Follows Outlook's windows and keeps the ribbon's state in step with them.
+        /// </summary>
+        private IUIManager addinUIManager;
+
+        /// <summary>
         /// Exposes the host's Application so code resolved through the container can reach Outlook
         /// through the IOutlookThisAddin interface without holding this class.
         /// </summary>

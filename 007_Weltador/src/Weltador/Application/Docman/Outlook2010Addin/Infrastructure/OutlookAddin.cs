@@ -58,7 +58,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             bgWorkerToSendMailAndExportToIee.WorkerSupportsCancellation = true;
             bgWorkerToSendMailAndExportToIee.WorkerReportsProgress = true;
 
-            Translated_MailCategoryTransferedToWeltador = localizationService.Get(LocalizedStrings.String_MailCategoryTransferedToWeltador, AddinSettings.Language);
+            Translated_MailCategoryTransferedToWeltador = localizationService.Get(LocalizedStrings.MailCategoryTransferedToWeltador, AddinSettings.Language);
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             // Clearing the text starts a new status log, so lines from an earlier export are not
             // shown again.
             ProgressDialogStatusText = null;
-            ShowProgressDialogOutlook(localizationService.Get(LocalizedStrings.String_SaveMailWorkerStarted, AddinSettings.Language));
+            ShowProgressDialogOutlook(localizationService.Get(LocalizedStrings.ThreadOpSendingMail, AddinSettings.Language));
         }
 
         protected void ShowProgressDialogOutlook(string statusText)
@@ -229,7 +229,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
         /// </summary>
         private List<MailItem> PollSentMailFolder(SelectedMailInfoContainer mailContainer)
         {
-            ReportOperationStatus(LocalizedStrings.String_SaveMailWorkerStarted);
+            ReportOperationStatus(LocalizedStrings.ThreadOpSendingMail);
 
             var outlookInstance = mailContainer.OutlookApplicationInstance;
             var outlookNameSpace = outlookInstance.GetNamespace("MAPI");
@@ -280,7 +280,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                         mails.Add(outlookNameSpace.GetItemFromID(nextRow.BinaryToString("http://schemas.microsoft.com/mapi/proptag/0x0FFF0102"),
                                 mailContainer.StoreId) as MailItem);
 
-                        ShowProgressDialogOutlook(localizationService.Get(LocalizedStrings.String_MailCategoryTransferedToWeltador, AddinSettings.Language));
+                        ShowProgressDialogOutlook(localizationService.Get(LocalizedStrings.MailCategoryTransferedToWeltador, AddinSettings.Language));
 
                         // Stops after the first match, so at most one mail is returned.
                         break;
@@ -341,7 +341,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
 
             // The user is prompted only when attachments exist and the settings ask for a choice
             // every time.
-            if (outlookFacade.EmailsHaveAttachments() && settings.SaveOptions == EmailSaveOptions.AskUserEveryTime)
+            if (outlookFacade.EmailsHaveAttachments() && settings.SaveOptions == EmailSaveOptions.AskMeEveryTime)
             {
                 var result = (messageSender as IOutlookMessageSender).AskUserEveryTime(settings.Language);
 

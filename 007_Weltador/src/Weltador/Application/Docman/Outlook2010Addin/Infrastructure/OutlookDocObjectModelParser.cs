@@ -56,7 +56,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             // Throwing when no email in the whole selection had an attachment lets the caller show
             // a localized message instead of saving nothing.
             if (result.Count == 0)
-                throw new OfficeInteropException(LocalizedStrings.EmailNoAttachments);
+                throw new OfficeInteropException(LocalizedStrings.DlgErrorMsgNoEmailsWithAttachmentsWereSelected);
 
             return result;
         }
@@ -75,7 +75,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                     FileName = Path.GetFileNameWithoutExtension(attachment.FileName),
                     FileExtension = Path.GetExtension(attachment.FileName),
                     IsAttachmentOnly = true,
-                    PostType = IsSent(email) ? EmailPostType.Outbound : EmailPostType.Inbound,
+                    PostType = IsSent(email) ? EmailPostType.OUT : EmailPostType.IN,
                     SenderName = recipientsCollection.SenderName,
                     SenderEMail = recipientsCollection.SenderEmail,
                     ReceivedTime = IsSent(email) ? DateTime.MinValue : email.ReceivedTime,
@@ -112,7 +112,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                 FileName = email.Subject.IsNullOrEmpty() ? EMAIL_TEMPORARY_SUBJECT : invalidPathCharacters.Replace(email.Subject,""),
                 FileExtension = ".MSG",
                 IsAttachmentOnly = false,
-                PostType = IsSent(email) ? EmailPostType.Outbound : EmailPostType.Inbound,
+                PostType = IsSent(email) ? EmailPostType.OUT : EmailPostType.IN,
                 SenderName = recipientsCollection.SenderName,
                 SenderEMail = recipientsCollection.SenderEmail,
                 ReceivedTime = IsSent(email) ? DateTime.MinValue : email.ReceivedTime,
@@ -172,7 +172,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                     return  OlSaveAsType.olRTF;
                 case EmailFormat.TXT:
                     return  OlSaveAsType.olTXT;
-                case EmailFormat.DOC:
+                case EmailFormat.WORD:
                     return  OlSaveAsType.olDoc;
                 default:
                     return OlSaveAsType.olMSGUnicode;
@@ -191,7 +191,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                     return ".RTF";
                 case EmailFormat.TXT:
                     return ".TXT";
-                case EmailFormat.DOC:
+                case EmailFormat.WORD:
                     return ".DOC";
                 default:
                     return ".MSG";

@@ -97,7 +97,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
       private IEnumerable<OutlookDocument> ParseEmailsFromSaveOption(IEnumerable<MailItem> emails, EmailSaveOptions saveOption)
         {
             // Any option other than SaveAttachment, including Ask, saves the whole email.
-            var parsedEmails = saveOption == EmailSaveOptions.SaveAttachment ?
+            var parsedEmails = saveOption == EmailSaveOptions.AttachmentsOnly ?
                                     docParser.ParseAttachments(emails) :
                                     ParseEmailsWithoutAttachments(emails);
             return  parsedEmails;
@@ -107,7 +107,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
         {
             // With the setting Ask, the choice comes from UserSelectedEmailSaveOption, which the
             // caller must set before parsing or the property's default value is used.
-            var saveOption = settings.SaveOptions.Equals(EmailSaveOptions.Ask) ? UserSelectedEmailSaveOption :
+            var saveOption = settings.SaveOptions.Equals(EmailSaveOptions.AskMeEveryTime) ? UserSelectedEmailSaveOption :
                         settings.SaveOptions;
 
             var parsedEmails = ParseEmailsFromSaveOption(emails,saveOption);
@@ -130,7 +130,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             {
                 // The localized text replaces the Subject only; the FileName keeps the temporary
                 // subject set by the parser.
-                outlookDocument.Subject = localizationService.Get(LocalizedStrings.DraftMessageSubject, settings.Language);
+                outlookDocument.Subject = localizationService.Get(LocalizedStrings.LblTemporayEmailDraft, settings.Language);
             }
             // The parser returns a materialized list, so the updated documents are the ones
             // returned rather than fresh copies.

@@ -48,7 +48,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             // get a localized exception instead of an empty sequence.
             IList<Microsoft.Office.Interop.Outlook.MailItem> result = GetSelectedEmailsFromOutlook();
             if (result.Count == 0)
-                throw new OfficeInteropException(LocalizedStrings.OfficeAddIn_NoSelectedEmailInDocmanMessage);
+                throw new OfficeInteropException(LocalizedStrings.DlgErrorMsgNoEmailsWereSelected);
             return result;
         }
 

@@ -1,6 +1,8 @@
 using Weltador.Application.Docman.Outlook2010Addin.Infrastructure;
 using Weltador.Application.Docman.Outlook2010Addin.Interfaces;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Weltador.Application.Docman.OfficeAddin.Infrastructure;
 using Weltador.Application.Docman.OfficeAddin.Interfaces;
 using Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure;

@@ -10,7 +10,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Interfaces
     /// </summary>
     public interface IOutlookDocObjectModelParser
     {
-        IEnumerable<OutlookDocument> ParseEmails(IEnumerable<MailItem> emails, EmailFormat emailFormat = EmailFormat.Word);
+        IEnumerable<OutlookDocument> ParseEmails(IEnumerable<MailItem> emails, EmailFormat emailFormat = EmailFormat.WORD);
         IEnumerable<OutlookDocument> ParseAttachments(IEnumerable<MailItem> emails);
     }
 }
