@@ -319,10 +319,6 @@ namespace Microsoft.Office.Interop.Outlook
     /// <summary>The open explorers.</summary>
     public interface _Explorers : IEnumerable
     {
-        int Count { get; }
-
-        /// <summary>1-based.</summary>
-        Explorer this[object Index] { get; }
     }
 
     public interface ExplorersEvents_Event
@@ -356,10 +352,6 @@ namespace Microsoft.Office.Interop.Outlook
     /// <summary>The open inspectors.</summary>
     public interface _Inspectors : IEnumerable
     {
-        int Count { get; }
-
-        /// <summary>1-based.</summary>
-        Inspector this[object Index] { get; }
     }
 
     public interface InspectorsEvents_Event

@@ -309,16 +309,6 @@ namespace Microsoft.Office.Interop.Outlook
             this.application = application;
         }
 
-        public int Count
-        {
-            get { return explorers.Count; }
-        }
-
-        public Explorer this[object Index]
-        {
-            get { return OneBased.Get(explorers, Index); }
-        }
-
         public IEnumerator GetEnumerator()
         {
             return explorers.ToList().GetEnumerator();
@@ -442,16 +432,6 @@ namespace Microsoft.Office.Interop.Outlook
         internal OutlookInspectors(OutlookApplication application)
         {
             this.application = application;
-        }
-
-        public int Count
-        {
-            get { return inspectors.Count; }
-        }
-
-        public Inspector this[object Index]
-        {
-            get { return OneBased.Get(inspectors, Index); }
         }
 
         public IEnumerator GetEnumerator()
