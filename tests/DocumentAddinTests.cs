@@ -38,11 +38,47 @@ namespace Weltador.Application.Docman.Tests
         }
 
         [Fact]
-        public void WithNoDocumentOpenTheExportEndsInOfficeInteropException()
+        public void WithNoDocumentOpenTheUserIsToldThatNoDocumentIsOpen()
         {
-            var error = Assert.Throws<System.Reflection.TargetInvocationException>(() => host.OnUi(() => host.Ribbon.SaveAsNewDocument(AddinHost.Control("btnSaveAsNewDocument"))));
+            string message = null;
+            host.OnUi(() =>
+            {
+                using (var driver = new FormDriver())
+                {
+                    driver.Press("OK", text => message = text);
+                    host.Ribbon.SaveAsNewDocument(AddinHost.Control("btnSaveAsNewDocument"));
+                }
+            });
 
-            Assert.IsType<OfficeAddinDomain.Exceptions.OfficeInteropException>(error.InnerException);
+            Assert.Equal("The add-in could not export the document from Office." + Environment.NewLine + "No document is open." + Environment.NewLine, message);
+        }
+
+        [Fact]
+        public void WhenTheIeeCannotBeStartedTheUserIsToldAndTheDocumentStaysOpen()
+        {
+            var repository = ((Weltador.Application.Docman.Word2010Addin.ThisAddIn)host.AddIn).Container.Resolve<IRepository<ExportSettings>>();
+            var iee = repository.Get().EnterpriseExplorerPath;
+            WordHost.Word.Open(NewFile("letter"));
+            string message = null;
+            FormDriver driver = null;
+            try
+            {
+                repository.Save(new ExportSettings(repository.Get()) { EnterpriseExplorerPath = Path.Combine(TestSetup.NewFolder(), "iee.exe") });
+                host.OnUi(() =>
+                {
+                    driver = new FormDriver().Press("OK", text => message = text);
+                    host.Ribbon.SaveAsNewDocument(AddinHost.Control("btnSaveAsNewDocument"));
+                });
+                AddinHost.WaitFor(() => message);
+            }
+            finally
+            {
+                host.OnUi(() => driver?.Dispose());
+                repository.Save(new ExportSettings(repository.Get()) { EnterpriseExplorerPath = iee });
+            }
+
+            Assert.StartsWith("Communication with WELTADOR Enterprise Explorer failed.\nWELTADOR Document Management Office add-in was unable to launch WELTADOR Enterprise Explorer from the path in the settings: ", message);
+            Assert.Equal(1, WordHost.Word.Count);
         }
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Weltador.Application.Docman.Tests
@@ -60,11 +61,17 @@ namespace Weltador.Application.Docman.Tests
             return this;
         }
 
-        /// <summary>Presses the button with the text on the first dialog that shows one, such as a message box.</summary>
-        public FormDriver Press(string buttonText)
+        /// <summary>
+        /// Presses the button with the text on the first dialog that shows one, such as a message
+        /// box, after handing on the message that Mono's message box draws.
+        /// </summary>
+        public FormDriver Press(string buttonText, Action<string> readMessage = null)
         {
-            return On(form => form.Controls.OfType<Button>().Any(b => b.Text == buttonText),
-                form => form.Controls.OfType<Button>().First(b => b.Text == buttonText).PerformClick());
+            return On(form => form.Controls.OfType<Button>().Any(b => b.Text == buttonText), form =>
+            {
+                readMessage?.Invoke((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form));
+                form.Controls.OfType<Button>().First(b => b.Text == buttonText).PerformClick();
+            });
         }
 
         public static T Find<T>(Form form, string name) where T : Control

@@ -56,6 +56,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
           
             this.bgWorkerToExportToIee = new BackgroundWorker();
             this.bgWorkerToExportToIee.DoWork += bgWorkerToExportToIee_DoWork;
+            this.bgWorkerToExportToIee.RunWorkerCompleted += bgWorkerToExportToIee_RunWorkerCompleted;
             this.bgWorkerToExportToIee.WorkerSupportsCancellation = true;
             this.bgWorkerToExportToIee.WorkerReportsProgress = true;
         }
@@ -130,6 +131,17 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
         private void bgWorkerToExportToIee_DoWork(object sender, DoWorkEventArgs doWorkEventArgs)
         {
             ExportSelectedDocuments();
+        }
+
+        /// <summary>
+        /// An add-in error that ended the export is shown to the user.
+        /// </summary>
+        protected void bgWorkerToExportToIee_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error is AddinException addinException)
+            {
+                ShowExceptionMessage(addinException);
+            }
         }
 
         public virtual bool DoPreProcessingBeforeExport()
@@ -240,6 +252,18 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
         public void ShowExceptionMessage(LocalizedStrings caption, string message)
         {
             messageSender.Send(caption, message, AddinSettings.Language);
+        }
+
+        public void ShowExceptionMessage(AddinException exception)
+        {
+            if (exception.IsLocalized)
+            {
+                ShowMessage(exception.LocalizedErrorMessage);
+            }
+            else
+            {
+                ShowExceptionMessage(exception.DefaultErrorMessage, exception.Message);
+            }
         }
 
         public virtual void ShowSettingsDialog()

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using Weltador.Application.Docman.OfficeAddin.Interfaces;
 using Weltador.Application.Docman.OfficeAddin.Properties;
+using Weltador.Application.Docman.OfficeAddinDomain.Exceptions;
 using Weltador.Application.Docman.OfficeAddinLocalization.Interfaces;
 using Weltador.Application.Docman.OfficeAddinLocalization.Model;
 using Microsoft.Office.Core;
@@ -73,7 +74,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
 
         public void SaveAsNewDocument(IRibbonControl control)
         {
-            OfficeAddin.ExportToIEEAndPerformActions();
+            ShowAddinErrorsOf(OfficeAddin.ExportToIEEAndPerformActions);
         }
          
         public void SendAndSaveAsNewDocument(IRibbonControl control)
@@ -85,14 +86,14 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
             {
                 if (inspector.CurrentItem is MailItem mailItem)
                 {
-                    OfficeAddin.SendMailExportToIEEAndPerformActions(mailItem);
+                    ShowAddinErrorsOf(() => OfficeAddin.SendMailExportToIEEAndPerformActions(mailItem));
                 }
             }
         }
 
         public void ShowSettingsDialog(IRibbonControl control)
         {
-            OfficeAddin.ShowSettingsDialog();
+            ShowAddinErrorsOf(OfficeAddin.ShowSettingsDialog);
             // The UI is refreshed after the dialog because the settings may have changed the
             // language used for labels.
             RefreshUI();
@@ -100,12 +101,27 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
 
         public void ShowAboutDialog(IRibbonControl control)
         {
-            OfficeAddin.ShowAboutDialog();
+            ShowAddinErrorsOf(OfficeAddin.ShowAboutDialog);
         }
 
         public void ShowHelpDialog(IRibbonControl control)
         {
-            OfficeAddin.ShowHelpDialog();
+            ShowAddinErrorsOf(OfficeAddin.ShowHelpDialog);
+        }
+
+        /// <summary>
+        /// Runs a button's action; an add-in error that leaves it is shown to the user.
+        /// </summary>
+        private void ShowAddinErrorsOf(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (AddinException exception)
+            {
+                OfficeAddin.ShowExceptionMessage(exception);
+            }
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Interfaces
 {
     using System.Collections.Generic;
 
+    using Weltador.Application.Docman.OfficeAddinDomain.Exceptions;
     using Weltador.Application.Docman.OfficeAddinDomain.Model;
     using Weltador.Application.Docman.OfficeAddinLocalization.Model;
 
@@ -34,6 +35,11 @@ namespace Weltador.Application.Docman.OfficeAddin.Interfaces
         /// through as given.
         /// </summary>
         void ShowExceptionMessage(LocalizedStrings caption, string message);
+
+        /// <summary>
+        /// Shows an add-in error: its localized message, or else its default caption and its text.
+        /// </summary>
+        void ShowExceptionMessage(AddinException exception);
 
         /// <summary>
         /// Opens the settings dialog from the add-in side.

@@ -51,10 +51,10 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
         public OutlookAddin(IOfficeFacade outlookFacade, IRepository<ExportSettings> settingsRepository, IIEECommunicationProvider ieeCommunicationProvider, IMessageSender messageSender, ILogManager logManager, ILocalizationService localizationService)
             : base(outlookFacade, settingsRepository, ieeCommunicationProvider, messageSender, logManager, localizationService)
         {
-            // Only DoWork is attached here; the worker still reports progress because the polling
-            // step calls ReportProgress on it.
+            // The worker reports progress because the polling step calls ReportProgress on it.
             bgWorkerToSendMailAndExportToIee = new BackgroundWorker();
             bgWorkerToSendMailAndExportToIee.DoWork += bgWorkerToSendMailAndExportToIee_DoWork;
+            bgWorkerToSendMailAndExportToIee.RunWorkerCompleted += bgWorkerToExportToIee_RunWorkerCompleted;
             bgWorkerToSendMailAndExportToIee.WorkerSupportsCancellation = true;
             bgWorkerToSendMailAndExportToIee.WorkerReportsProgress = true;
 
