@@ -74,9 +74,9 @@ namespace Weltador.Application.Docman.Tests
         }
 
         [Fact]
-        public void InvalidSettingsKeepTheFormOpenAndCancelReturnsNull()
+        public void InvalidSettingsKeepTheFormOpenAndCancelReturnsNullAndDisposesIt()
         {
-            var stillOpen = false;
+            OfficeSettings stillOpen = null;
             ExportSettings result;
             using (var driver = new FormDriver())
             {
@@ -88,14 +88,15 @@ namespace Weltador.Application.Docman.Tests
                     .Press("OK")
                     .On<OfficeSettings>(form =>
                     {
-                        stillOpen = true;
+                        stillOpen = form;
                         FormDriver.Click(form, "btnCancel");
                     });
                 result = OfficeSender().ShowSettingsDialog(new ExportSettings(Settings()));
                 Assert.False(driver.TimedOut);
+                // Left to Mono's finalizer, the form that owned the message box ends the process.
+                Assert.True(stillOpen.IsDisposed);
             }
 
-            Assert.True(stillOpen);
             Assert.Null(result);
         }
 

@@ -102,12 +102,13 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure
 
         public virtual ExportSettings ShowSettingsDialog(ExportSettings settings)
         {
-            OfficeSettings settingsForm = new OfficeSettings(this, this.localizationService, settings);
-
-            DialogResult result = settingsForm.ShowDialog();
-            if (result == DialogResult.OK)
+            using (OfficeSettings settingsForm = new OfficeSettings(this, this.localizationService, settings))
             {
-                return settingsForm.Settings;
+                DialogResult result = settingsForm.ShowDialog();
+                if (result == DialogResult.OK)
+                {
+                    return settingsForm.Settings;
+                }
             }
             // Null means the user cancelled, and callers keep their previous settings.
             return null;
@@ -115,8 +116,10 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure
 
         public void ShowAboutDialog(string language)
         {
-            AboutDialog about = new AboutDialog(localizationService, clickOnceDeployment, language);
-            about.ShowDialog();
+            using (AboutDialog about = new AboutDialog(localizationService, clickOnceDeployment, language))
+            {
+                about.ShowDialog();
+            }
         }
 
         public void ShowHelpDialog(string helpUrl, string language)

@@ -23,12 +23,13 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure
         {
             // Settings that are not OutlookExportSettings reach the form as null, because the
             // as-cast yields null.
-            OutlookSettings settingsForm = new OutlookSettings(this, this.localizationService, (settings) as OutlookExportSettings);
-
-            DialogResult result = settingsForm.ShowDialog();
-            if (result == DialogResult.OK)
+            using (OutlookSettings settingsForm = new OutlookSettings(this, this.localizationService, (settings) as OutlookExportSettings))
             {
-                return settingsForm.Settings;
+                DialogResult result = settingsForm.ShowDialog();
+                if (result == DialogResult.OK)
+                {
+                    return settingsForm.Settings;
+                }
             }
             return null;
         }
@@ -39,9 +40,11 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure
         /// </summary>
         public FullEmailSaveOptions AskUserEveryTime(string language)
         {
-            AskMeEveryTime dlgResult = new AskMeEveryTime(localizationService, language);
-            dlgResult.ShowDialog();
-            return dlgResult.FullSaveOptions;
+            using (AskMeEveryTime dlgResult = new AskMeEveryTime(localizationService, language))
+            {
+                dlgResult.ShowDialog();
+                return dlgResult.FullSaveOptions;
+            }
         }
     }
 }

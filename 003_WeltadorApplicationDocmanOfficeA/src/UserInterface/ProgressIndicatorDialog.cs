@@ -16,8 +16,10 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
         public void setOperationStatus(string status)
         {
             this.lblStatus.Text = status;
-            // The dialog is shown without a message loop of its own, so it is painted here.
+            // The dialog is shown without a message loop of its own, so it is painted here and its
+            // pending messages are handled.
             this.Refresh();
+            System.Windows.Forms.Application.DoEvents();
         }
     }
 }
