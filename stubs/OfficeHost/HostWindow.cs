@@ -43,6 +43,8 @@ namespace OfficeHost
                 Controls.Add(pane);
                 refreshContent = pane.RefreshMails;
                 AddBar(new RibbonBar(Ribbon, Xml, outlook.ActiveExplorer));
+                // Outlook activates its explorer when its window is shown.
+                Shown += (s, e) => Command(() => ((Microsoft.Office.Interop.Outlook.OutlookExplorer)outlook.ActiveExplorer()).Activate());
             }
             else
             {
