@@ -172,6 +172,12 @@ namespace Weltador.Application.Docman.Tests
         [Fact]
         public void ChangedCheckOutFolderIsSavedAndUsedByTheNextExport()
         {
+            // The old check-out folder has no Temp folder yet, as when nothing was exported before the change.
+            var oldTemp = Path.Combine(host.CheckOut, "Temp");
+            if (Directory.Exists(oldTemp))
+            {
+                Directory.Delete(oldTemp, true);
+            }
             var folder = TestSetup.NewFolder();
             host.OnUi(() =>
             {

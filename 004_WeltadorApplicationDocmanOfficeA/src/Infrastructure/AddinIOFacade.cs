@@ -63,9 +63,12 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
 
     void DeleteOldAddinFolders()
     {
-      foreach (var dir in Directory.GetDirectories(OldBasePath))
+      if (Directory.Exists(OldBasePath))
       {
-        Directory.Delete(dir, true);
+        foreach (var dir in Directory.GetDirectories(OldBasePath))
+        {
+          Directory.Delete(dir, true);
+        }
       }
 
     }
