@@ -30,6 +30,7 @@ namespace Weltador.Application.Docman.Tests
             Assert.True(settings.IsValid);
             Assert.Empty(settings.IsInvalidBecause);
             Assert.Equal("http://localhost:8080", settings.EntrepriseExplorerURL);
+            Assert.Null(new ExportSettings(new ExportSettings()).EntrepriseExplorerURL);
 
             settings.EntrepriseExplorerURL = "ftp://localhost";
             Assert.False(settings.IsValid);

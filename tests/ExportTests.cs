@@ -21,7 +21,7 @@ namespace Weltador.Application.Docman.Tests
         private const char Unit = (char)31;
         private const char Record = (char)30;
 
-        private class RecordingLauncher : ILauncher
+        internal class RecordingLauncher : ILauncher
         {
             public readonly List<string> Launched = new List<string>();
             public void Launch(string urlOrPath, string arguments = "") { Launched.Add(urlOrPath + arguments); }
@@ -104,12 +104,12 @@ namespace Weltador.Application.Docman.Tests
             var web = new RecordingLauncher();
             var provider = new DefaultIEECommunicationProvider(new DocumentWriter(new OutlookAddinIOFacade(settings)), settings, web, new RecordingLauncher(), new RandomFolderGenerator());
 
-            Export(provider, Mail("Offer"), Mail("Offer (2)"));
+            Export(provider, Mail("Offer"), Mail("Client's offer #2"));
 
             var random = Directory.GetDirectories(Path.Combine(checkOut, "Temp")).Single();
             var documents = Path.Combine(random, "Office Add-In temp files");
             Assert.Equal("mail olMSG", File.ReadAllText(Path.Combine(documents, "Offer.msg")));
-            Assert.True(File.Exists(Path.Combine(documents, "Offer (2).msg")));
+            Assert.True(File.Exists(Path.Combine(documents, "Client's offer #2.msg")));
             var metadata = File.ReadAllText(Path.Combine(random, "Correspondence temp files", "Offer.txt"));
             Assert.StartsWith("FILE_NAME" + Unit + Path.Combine(documents, "Offer.msg") + Record, metadata);
             Assert.Contains("POST_TYPE" + Unit + "IN" + Record, metadata);
@@ -119,7 +119,10 @@ namespace Weltador.Application.Docman.Tests
 
             var url = web.Launched.Single();
             Assert.StartsWith("https://iee.example:8443/main/ifsapplications/web/assistant/CreateDocumentUsingAddin/CreateDocumentAssistant?$action=SetupSourceInfo{VarFilePath:'", url);
-            Assert.Contains("VarFileName:'Offer.msg||Offer (2).msg',VarTitle:'Offer,Offer (2)',VarPostType:'In',VarLetterDate:'2026-11-30T09:15:00Z',VarAttention:'Ann Sender',VarFileCount:2}", url);
+            // Each value is percent-encoded, with its quote doubled, so that it stays one value.
+            Assert.DoesNotContain("#", url);
+            Assert.Contains("VarFileName:'" + Uri.EscapeDataString("Offer.msg||Client''s offer #2.msg") + "',VarTitle:'" + Uri.EscapeDataString("Offer,Client''s offer #2")
+                + "',VarPostType:'In',VarLetterDate:'" + Uri.EscapeDataString("2026-11-30T09:15:00Z") + "',VarAttention:'Ann%20Sender',VarFileCount:2}", url);
         }
 
         [Fact]

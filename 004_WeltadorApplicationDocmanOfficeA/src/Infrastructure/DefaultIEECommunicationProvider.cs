@@ -29,7 +29,7 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
         string docPostType = OutlookDocument.DocPostType;
         string letterDate = OutlookDocument.LetterDate;
 
-        return @"?$action=SetupSourceInfo{VarFilePath:'" + FilePath + @"',VarFileName:'" + FileName + @"',VarTitle:'" + FileNamewithoutExt + @"',VarPostType:'" + docPostType + @"',VarLetterDate:'" + letterDate + @"',VarAttention:'" + attention + @"',VarFileCount:" + FileCount + @"}";
+        return @"?$action=SetupSourceInfo{VarFilePath:'" + UrlQuoted(FilePath) + @"',VarFileName:'" + UrlQuoted(FileName) + @"',VarTitle:'" + UrlQuoted(FileNamewithoutExt) + @"',VarPostType:'" + UrlQuoted(docPostType) + @"',VarLetterDate:'" + UrlQuoted(letterDate) + @"',VarAttention:'" + UrlQuoted(attention) + @"',VarFileCount:" + FileCount + @"}";
       }
     }
 
@@ -40,9 +40,14 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
         string attention = OutlookDocument.Attention;
         string docPostType = OutlookDocument.DocPostType;
         string letterDate = OutlookDocument.LetterDate;
-        return @"?$action=SetupSourceInfo{VarFilePath:'" + FilePath+ @"',VarFileName:'" + FileName + @"',VarTitle:'" + FileNamewithoutExt + @"',VarPostType:'"+docPostType+ @"',VarLetterDate:'" + letterDate + @"',VarAttention:'" + attention+ "',VarFileCount:" +FileCount+ @"}";
+        return @"?$action=SetupSourceInfo{VarFilePath:'" + Quoted(FilePath)+ @"',VarFileName:'" + Quoted(FileName) + @"',VarTitle:'" + Quoted(FileNamewithoutExt) + @"',VarPostType:'"+Quoted(docPostType)+ @"',VarLetterDate:'" + Quoted(letterDate) + @"',VarAttention:'" + Quoted(attention)+ "',VarFileCount:" +FileCount+ @"}";
       }
     }
+
+    // A quote inside a quoted value is doubled, so the value stays one value; in the URL each value
+    // is also percent-encoded, so characters such as '#', '&' or '%' reach the IEE as typed.
+    static string Quoted(string value) => (value ?? "").Replace("'", "''");
+    static string UrlQuoted(string value) => Uri.EscapeDataString(Quoted(value));
 
     string TargetScreenParameter =>  exportSettings.TargetScreen == TargetScreen.DocumentRevision ? "DOCINFO_DEF" : "DOCINFO_ALT";
 
@@ -95,7 +100,10 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
         SendSavedDocumentsToIEE();
       }
 
-      ReportOperationStatus(LocalizedStrings.ThreadOpCompletingRequest, bgWrk);
+      if (bgWrk.CancellationPending == false)
+      {
+        ReportOperationStatus(LocalizedStrings.ThreadOpCompletingRequest, bgWrk);
+      }
     }
 
     public string GetNewRandomFolder()

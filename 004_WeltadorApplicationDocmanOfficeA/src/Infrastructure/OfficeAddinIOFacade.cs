@@ -90,11 +90,11 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
                     if (!string.IsNullOrEmpty(pathRoot))
                     {
                         // The relative part is whatever follows "/Documents/"; if "/Documents" is
-                        // absent IndexOf gives -1 and the substring starts at index 10.
+                        // absent there is no relative part, and no folder is searched.
                         var libraryAndFolderInfo = filePath.IndexOf("/Documents") + "/Documents".Length + 1;
                         // The slashes in the URL stay in SyncPath; Path.Combine keeps them, and
                         // Windows accepts them as separators.
-                        SyncPath = filePath.Substring(libraryAndFolderInfo);
+                        SyncPath = filePath.Contains("/Documents") ? filePath.Substring(libraryAndFolderInfo) : null;
                     }
                     if (!string.IsNullOrEmpty(pathRoot) && !string.IsNullOrEmpty(SyncPath))
                     {

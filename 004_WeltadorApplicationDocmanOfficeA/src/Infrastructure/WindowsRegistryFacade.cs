@@ -59,8 +59,10 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
             {
                 // The key is dot-separated; each part becomes one nested subkey, created when
                 // missing.
-                var lastKey = this.GetLastKey(key);
-                lastKey.SetValue(name, value);
+                using (var lastKey = this.GetLastKey(key))
+                {
+                    lastKey.SetValue(name, value);
+                }
             }
         }
 
@@ -95,8 +97,10 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
             {
                 // Intermediate keys are created, not only opened, so a read also creates the path
                 // it looks in.
-                var nextKey = currentKey.CreateSubKey(key);
-                return this.GetNextKey(subKeys, nextKey);    
+                using (var nextKey = currentKey.CreateSubKey(key))
+                {
+                    return this.GetNextKey(subKeys, nextKey);
+                }
             }
 
             return currentKey.CreateSubKey(key);
@@ -146,8 +150,10 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Infrastructure
             }
             else
             {
-                var lastKey = this.GetLastKey(key);
-                value = lastKey.GetValue(name);
+                using (var lastKey = this.GetLastKey(key))
+                {
+                    value = lastKey.GetValue(name);
+                }
             }
 
             return value;

@@ -39,10 +39,10 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Model
                     Uri aUri = new Uri(value);
                     entrepriseExplorerURL = aUri.GetLeftPart(UriPartial.Authority);
                 }
-                catch (UriFormatException) // invalidly formatted Uri is handled in CheckIsValidUrl method
+                catch (Exception exception) when (exception is UriFormatException || exception is ArgumentNullException) // invalidly formatted Uri is handled in CheckIsValidUrl method
                 {
-                    // Unparseable text is kept as typed so validation can report it instead of
-                    // losing the input.
+                    // Unparseable text, or no text, is kept as typed so validation can report it
+                    // instead of losing the input.
                     entrepriseExplorerURL = value;
                 }
             }

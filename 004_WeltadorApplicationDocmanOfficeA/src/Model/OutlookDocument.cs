@@ -306,14 +306,13 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Model
             metadata.AppendMetadata(RECEIVED_YEAR_TAG, this.ReceivedTime.Equals(DateTime.MinValue) ? null : this.ReceivedTime.Year.ToString());
             metadata.AppendMetadata(RECEIVED_MONTH_TAG, this.ReceivedTime.Equals(DateTime.MinValue) ? null : this.ReceivedTime.Month.ToString());
             metadata.AppendMetadata(RECEIVED_DAY_TAG, this.ReceivedTime.Equals(DateTime.MinValue) ? null : this.ReceivedTime.Day.ToString());
-            // The standard form uses the literal letter Z with local time, e.g.
-            // 2024-03-05T14:07:09Z, without converting to UTC.
-            metadata.AppendMetadata(RECEIVED_DATE_STD_TAG, this.ReceivedTime.Equals(DateTime.MinValue) ? null : this.ReceivedTime.ToString(STANDARD_DATE_FORMAT));
+            // The standard form is the time in UTC with the letter Z, e.g. 2024-03-05T14:07:09Z.
+            metadata.AppendMetadata(RECEIVED_DATE_STD_TAG, this.ReceivedTime.Equals(DateTime.MinValue) ? null : this.ReceivedTime.ToUniversalTime().ToString(STANDARD_DATE_FORMAT));
             metadata.AppendMetadata(SENT_TIME_TAG, this.SentTime.Equals(DateTime.MinValue) ? null : this.SentTime.ToString());
             metadata.AppendMetadata(SENT_YEAR_TAG, this.SentTime.Equals(DateTime.MinValue) ? null : this.SentTime.Year.ToString());
             metadata.AppendMetadata(SENT_MONTH_TAG, this.SentTime.Equals(DateTime.MinValue) ? null : this.SentTime.Month.ToString());
             metadata.AppendMetadata(SENT_DAY_TAG, this.SentTime.Equals(DateTime.MinValue) ? null : this.SentTime.Day.ToString());
-            metadata.AppendMetadata(SENT_DATE_STD_TAG, this.SentTime.Equals(DateTime.MinValue) ? null : this.SentTime.ToString(STANDARD_DATE_FORMAT));
+            metadata.AppendMetadata(SENT_DATE_STD_TAG, this.SentTime.Equals(DateTime.MinValue) ? null : this.SentTime.ToUniversalTime().ToString(STANDARD_DATE_FORMAT));
             metadata.AppendMetadata(POST_TYPE_TAG, this.PostType.ToString());
             metadata.AppendMetadata(SENDER_NAME_TAG, this.SenderName);
             metadata.AppendMetadata(SENDER_EMAIL_TAG, this.SenderEMail);
@@ -347,13 +346,14 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Model
                 return true;
             }
 
-            // PostType, ids, emails and body are not compared, so two saves of the same mail
-            // differ only when these fields differ.
+            // Ids, emails and body are not compared, so two saves of the same mail differ only
+            // when the fields below differ; these are the fields that GetHashCode uses.
             return Equals(other.FileName, this.FileName)
                 && Equals(other.FileExtension, this.FileExtension)
                 && Equals(other.Subject, this.Subject)
                 && other.SentTime.Equals(this.SentTime)
                 && other.ReceivedTime.Equals(this.ReceivedTime)
+                && other.PostType.Equals(this.PostType)
                 && Equals(other.SenderName, this.SenderName)
                 && Equals(other.ToReceiverNames, this.ToReceiverNames)
                 && Equals(other.CcReceiverNames, this.CcReceiverNames)
@@ -417,13 +417,13 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Model
             {
                 DocPostType = "In";
                 Attention = SenderName;
-                // Unset times come out as 0001-01-01T00:00:00Z here, unlike in ToString.
-                LetterDate = ReceivedTime.ToString("yyyy-MM-ddTHH:mm:ssZ");
+                // An unset time leaves the date empty, as in ToString.
+                LetterDate = ReceivedTime.Equals(DateTime.MinValue) ? null : ReceivedTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ");
             }
             else
             {
                 DocPostType = "Out";
-                LetterDate = SentTime.ToString("yyyy-MM-ddTHH:mm:ssZ");
+                LetterDate = SentTime.Equals(DateTime.MinValue) ? null : SentTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ");
                 Attention = ToReceiverNames;
                 // CC names are appended after a semicolon only when present, e.g. "A" and "B" give
                 // "A;B".
