@@ -180,6 +180,16 @@ namespace Weltador.Application.Docman.Tests
         }
 
         [Fact]
+        public void HelpOpensTheDocumentationPageInTheLanguage()
+        {
+            var launcher = new ExportTests.RecordingLauncher();
+
+            new DialogMessageSender(TestSetup.LocalizationService(), launcher, new ClickOnceDeployment()).ShowHelpDialog(" https://documentation.example ", "de");
+
+            Assert.Equal("https://documentation.example/de/CreateAndMaintainDocument/AboutOfficeAddIn.htm?StandAlone=true", launcher.Launched.Single());
+        }
+
+        [Fact]
         public void ToastShowsTheMessageAndClosesItself()
         {
             Sender().ShowToast(LocalizedStrings.ToastMsgAfterCloseOffice, "en");

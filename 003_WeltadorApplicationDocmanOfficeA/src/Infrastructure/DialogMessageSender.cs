@@ -130,7 +130,8 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure
         }
 
         /// <summary>
-        /// Trims the server address and makes sure it ends with a single trailing slash. 
+        /// Trims the server address, makes sure it ends with a single trailing slash and appends
+        /// the language and the path of the add-in's documentation page.
         /// </summary>
         /// <param name="helpUrl">A server address, with or without trailing slash</param>
         /// <param name="language">The currently selected language</param>
@@ -138,7 +139,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure
         {
             helpUrl = helpUrl.Trim();
             string documentationUrl = helpUrl.EndsWith("/") ? helpUrl : helpUrl + "/";
-            return documentationUrl;
+            return documentationUrl + language + DOCMAN_OFFICEADDIN_DOCUMENTATION_URL;
         }
 
         private void Send(string message, string caption, MessageType messageType = MessageType.Information)
