@@ -43,6 +43,19 @@ namespace Weltador.Application.Docman.Tests
             Assert.Equal("de", service.GetLanguageCode("Deutsch"));
             Assert.Equal("Einstellungen", service.Get(LocalizedStrings.BtnSettings, "de"));
             Assert.Equal("About", service.Get(LocalizedStrings.BtnAbout, "de"));
+            var folder = new LanguagesFolder { LanguagesFilesPath = appData };
+            var supported = new SupportedLanguages(folder, new SupportedLanguagesParser());
+            var loader = new LanguageLoader(folder, supported, new DefaultLanguageParser(), new TranslationXmlParser(supported));
+            Assert.Equal("Deutsch", loader.LoadLanguage("de").Language);
+        }
+
+        [Fact]
+        public void MissingSupportedLanguagesFileFailsEveryLookupAlike()
+        {
+            var supported = new SupportedLanguages(new LanguagesFolder { LanguagesFilesPath = TestSetup.NewFolder() }, new SupportedLanguagesParser());
+
+            Assert.Throws<Weltador.Application.Docman.OfficeAddinLocalization.Exceptions.LocalizationException>(() => supported.GetLanguage("en"));
+            Assert.Throws<Weltador.Application.Docman.OfficeAddinLocalization.Exceptions.LocalizationException>(() => supported.GetLanguageCode("English"));
         }
 
         [Fact]

@@ -44,9 +44,8 @@ namespace Weltador.Application.Docman.OfficeAddinLocalization.Infrastructure
         {
             // The cast in ParseLanguage holds because the parser returns a LanguageDictionary.
             var languageDictionary = translationXmlParser.ParseLanguage(languagesFolder.FindTranslationLanguageFile(languageCode));
-            // Overwrites the full name set by the parser with the code, so Language of a
-            // dictionary loaded here holds the code.
-            languageDictionary.Language = languageCode;
+            // The full name comes from the supported languages file, as for the default language.
+            languageDictionary.Language = supportedLanguages.GetLanguage(languageCode);
             return languageDictionary;
         }
 

@@ -54,8 +54,9 @@ namespace Weltador.Application.Docman.OfficeAddinLocalization.Infrastructure
 
         private void LoadSupportedLanguagesFromFile()
         {
-            supportedLanguagesAreLoaded = true;
+            // The flag is set only once the file has been read, so a failed load is tried again.
             languages = supportedLanguagesParser.Parse(SupportedLanguagesFile);
+            supportedLanguagesAreLoaded = true;
         }
         
         /// <summary>
