@@ -134,7 +134,18 @@ namespace Weltador.Application.Docman.Tests
             Assert.True(Ribbon.GetVisible(AddinHost.Control("btnSendAndSaveAsNewDocument", inspector)));
             Assert.False(Ribbon.GetVisible(AddinHost.Control("btnSaveAsNewDocument", inspector)));
 
-            host.OnUi(() => host.Ribbon.SendAndSaveAsNewDocument(AddinHost.Control("btnSendAndSaveAsNewDocument", inspector)));
+            var next = (MailItem)Outlook.CreateItem(OlItemType.olMailItem);
+            next.To = "Dana Client <dana@example.com>";
+            next.Subject = mail.Subject + " annex";
+            var nextInspector = Outlook.OpenInspector(next);
+
+            host.OnUi(() =>
+            {
+                host.Ribbon.SendAndSaveAsNewDocument(AddinHost.Control("btnSendAndSaveAsNewDocument", inspector));
+                // A mail sent while the first is still looked for in Sent Items waits for it.
+                host.Ribbon.SendAndSaveAsNewDocument(AddinHost.Control("btnSendAndSaveAsNewDocument", nextInspector));
+            });
+            AddinHost.IeeLine("VarFileName:" + next.Subject + ".MSG,");
             host.WaitUntilExported();
 
             var sent = Outlook.DefaultStore.SentItems.Items.Cast<MailItem>().Single(m => m.Subject == mail.Subject);
@@ -179,10 +190,15 @@ namespace Weltador.Application.Docman.Tests
 
                 Assert.False(asked);
                 Assert.True(File.Exists(AddinHost.ExportedFile("plan-" + id + ".pdf")));
+
+                repository.Save(new OutlookExportSettings((OutlookExportSettings)repository.Get()) { EmailFormat = EmailFormat.TXT });
+                Explorer.Select(Mail("Ann Sender <ann@example.org>", "Minutes " + id));
+                Save();
+                Assert.StartsWith("From:\tAnn Sender", File.ReadAllText(AddinHost.ExportedFile("Minutes " + id + ".TXT")));
             }
             finally
             {
-                repository.Save(new OutlookExportSettings((OutlookExportSettings)repository.Get()) { SaveOptions = EmailSaveOptions.AskMeEveryTime });
+                repository.Save(new OutlookExportSettings((OutlookExportSettings)repository.Get()) { SaveOptions = EmailSaveOptions.AskMeEveryTime, EmailFormat = EmailFormat.MSG });
             }
         }
 

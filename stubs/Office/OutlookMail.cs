@@ -1,7 +1,7 @@
 // Stand-in for Microsoft Outlook's items (Microsoft.Office.Interop.Outlook): a mail or a report
 // is a MIME message (MimeKit), read from an .eml file or made new. Its properties read and write
 // that message; SaveAs writes it (.msg: the MIME message; .txt: the header lines and the body;
-// .html: the HTML body); an attachment's SaveAsFile writes the attachment's decoded bytes; Send
+// .html: the HTML body; .rtf and .doc: the .txt text as RTF); an attachment's SaveAsFile writes the attachment's decoded bytes; Send
 // moves an unsent mail to Sent Items with a new EntryID and the same search key.
 using System;
 using System.Collections;
@@ -230,9 +230,22 @@ namespace Microsoft.Office.Interop.Outlook
                 case OlSaveAsType.olHTML:
                     File.WriteAllText(Path, Message.HtmlBody ?? "<html><body><pre>" + WebUtility.HtmlEncode(Body) + "</pre></body></html>", Encoding.UTF8);
                     break;
+                case OlSaveAsType.olRTF:
+                case OlSaveAsType.olDoc:
+                    File.WriteAllText(Path, Rtf(TextWithHeaders()), Encoding.ASCII);
+                    break;
                 default:
-                    throw new NotSupportedException("The Outlook stand-in saves a mail as .msg, .txt or .html, not as " + type + ".");
+                    throw new NotSupportedException("The Outlook stand-in saves a mail as .msg, .txt, .html, .rtf or .doc, not as " + type + ".");
             }
+        }
+
+        /// <summary>The text as a plain RTF document: a paragraph a line, other than ASCII as \uN.</summary>
+        private static string Rtf(string text)
+        {
+            var rtf = new StringBuilder(@"{\rtf1\ansi ");
+            foreach (var c in text.Replace("\r\n", "\n"))
+                rtf.Append(c == '\n' ? @"\par " : c == '\\' || c == '{' || c == '}' ? "\\" + c : c > 127 ? @"\u" + (short)c + "?" : c.ToString());
+            return rtf.Append('}').ToString();
         }
 
         public string BCC

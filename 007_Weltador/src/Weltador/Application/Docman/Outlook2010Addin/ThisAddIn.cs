@@ -45,13 +45,13 @@ namespace Weltador.Application.Docman.Outlook2010Addin
         /// <summary>
         /// Runs after CreateRibbonExtensibilityObject, so the container and the fields it fills are
         /// already set here. If InitializeOutlookAddin failed, addinUIManager can still be null and
-        /// this call then throws.
+        /// the add-in then follows no windows.
         /// </summary>
         private void ThisAddIn_Startup(object sender, System.EventArgs e)
         {
             // Starts the UI before the integration is given the Outlook instance, so UI code that
             // runs inside this call cannot yet see CurrentOutlookApplicationInstance.
-            addinUIManager.StartManagingUI();
+            addinUIManager?.StartManagingUI();
 
             // Indirectly required, because WELTADOR.DOCMAN add-in needs to know the current Outlook instance
             if (outlookAddin is OutlookAddin)
@@ -91,9 +91,9 @@ namespace Weltador.Application.Docman.Outlook2010Addin
             InitializeOutlookAddin();
 
             // The "as" cast returns null when the registered IAddinRibbon is not an
-            // OutlookAddinRibbon, and the host then gets no ribbon. The Resolve call fails if
+            // OutlookAddinRibbon, and the host then gets no ribbon; it gets none either when
             // Container is still null after a failed initialization.
-            return Container.Resolve<IAddinRibbon>() as OutlookAddinRibbon;
+            return Container?.Resolve<IAddinRibbon>() as OutlookAddinRibbon;
         }
 
         /// <summary>

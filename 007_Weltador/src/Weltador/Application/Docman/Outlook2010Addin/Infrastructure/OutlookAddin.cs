@@ -31,6 +31,18 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
         BackgroundWorker bgWorkerToSendMailAndExportToIee;
 
         /// <summary>
+        /// Mails sent while the worker is still busy with an earlier one; each starts when the
+        /// worker completes.
+        /// </summary>
+        private readonly Queue<SelectedMailInfoContainer> pendingSentMails = new Queue<SelectedMailInfoContainer>();
+
+        /// <summary>
+        /// The Sent Items folder is read again every half second, for two minutes at most.
+        /// </summary>
+        private const int SENT_MAIL_POLL_INTERVAL = 500;
+        private const int SENT_MAIL_POLL_PASSES = 240;
+
+        /// <summary>
         /// Static so the static marking helpers can use it; it is set again by every constructor
         /// call, so the last instance's language wins.
         /// </summary>
@@ -55,6 +67,13 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             bgWorkerToSendMailAndExportToIee = new BackgroundWorker();
             bgWorkerToSendMailAndExportToIee.DoWork += bgWorkerToSendMailAndExportToIee_DoWork;
             bgWorkerToSendMailAndExportToIee.RunWorkerCompleted += bgWorkerToExportToIee_RunWorkerCompleted;
+            bgWorkerToSendMailAndExportToIee.RunWorkerCompleted += (sender, e) =>
+            {
+                if (pendingSentMails.Count > 0)
+                {
+                    showProgressDialogAndPerformActionInBackground(bgWorkerToSendMailAndExportToIee, pendingSentMails.Dequeue());
+                }
+            };
             bgWorkerToSendMailAndExportToIee.WorkerSupportsCancellation = true;
             bgWorkerToSendMailAndExportToIee.WorkerReportsProgress = true;
 
@@ -93,6 +112,17 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
         /// </summary>
         protected void showProgressDialogAndPerformActionInBackground(BackgroundWorker backgroundWorker, SelectedMailInfoContainer mailContainer)
         {
+            // A mail sent while the worker is busy waits for it to complete.
+            if (backgroundWorker.IsBusy)
+            {
+                pendingSentMails.Enqueue(mailContainer);
+                return;
+            }
+
+            // Clearing the text starts a new status log, so lines from an earlier export are not
+            // shown again; it is cleared before the worker starts adding to it.
+            ProgressDialogStatusText = null;
+
             if (mailContainer != null)
             {
                 backgroundWorker.RunWorkerAsync(mailContainer);
@@ -102,9 +132,6 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                 backgroundWorker.RunWorkerAsync();    
             }
             
-            // Clearing the text starts a new status log, so lines from an earlier export are not
-            // shown again.
-            ProgressDialogStatusText = null;
             ShowProgressDialogOutlook(localizationService.Get(LocalizedStrings.ThreadOpSendingMail, AddinSettings.Language));
         }
 
@@ -144,9 +171,9 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             var outlookFacade = officeFacade as OutlookFacade;
             var analyzedItems = new List<MailItem>();
             analyzedItems.Add(mailItem);
-            // The result is ignored here, so a cancel in the save-option prompt does not stop the
-            // send.
-            CheckAndAskForMailSettings(analyzedItems);
+            // A cancel in the save-option prompt stops the send; the mail stays saved and open.
+            if (!CheckAndAskForMailSettings(analyzedItems))
+                return;
            
 
             var mailContainer = new SelectedMailInfoContainer();
@@ -225,7 +252,8 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
 
         /// <summary>
         /// Scans the store's Sent folder table again and again until a row with the saved search
-        /// key appears; when it never appears, the loop never ends.
+        /// key appears; when it has not appeared after SENT_MAIL_POLL_PASSES passes, no mail is
+        /// returned.
         /// </summary>
         private List<MailItem> PollSentMailFolder(SelectedMailInfoContainer mailContainer)
         {
@@ -245,6 +273,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
 
             bool found = false;
             int iCounter = 0;
+            int passes = 0;
 
             List<MailItem> mails = new List<MailItem>();
 
@@ -288,7 +317,11 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
 
                     iCounter++;
                 }
-            } while (found==false);
+                if (found == false)
+                {
+                    System.Threading.Thread.Sleep(SENT_MAIL_POLL_INTERVAL);
+                }
+            } while (found==false && ++passes < SENT_MAIL_POLL_PASSES);
 
             return mails;
         }
@@ -311,9 +344,9 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             }
             else
             {
-                // This is a substring test, so a longer category name that contains this one also
-                // counts as present, and nothing is appended then.
-                if (item.Categories.Contains(Translated_MailCategoryTransferedToWeltador) == false)
+                // The names are compared whole, so a longer category name that contains this one
+                // does not count as present.
+                if (item.Categories.Split(',').Select(name => name.Trim()).Contains(Translated_MailCategoryTransferedToWeltador) == false)
                 {
                     item.Categories = item.Categories + ", " + Translated_MailCategoryTransferedToWeltador;
                 }

@@ -22,7 +22,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
         {
             activeExplorers.Add(explorer);
             ((ExplorerEvents_10_Event)explorer).Activate += ActiveExplorer_OnActivate;
-            ((ExplorerEvents_10_Event)explorer).Close += ActiveExplorer_OnClose;
+            ((ExplorerEvents_10_Event)explorer).Close += () => ActiveExplorer_OnClose(explorer);
             explorer.SelectionChange += ActiveExplorer_OnSelectionChange;
         }
 
@@ -40,7 +40,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
         {
             activeInspectors.Add(inspector);
             ((InspectorEvents_10_Event)inspector).Activate += ActiveInspector_OnActivate;
-            ((InspectorEvents_10_Event)inspector).Close += ActiveInspector_OnClose;
+            ((InspectorEvents_10_Event)inspector).Close += () => ActiveInspector_OnClose(inspector);
         }
 
         private void InitializeContextMenuHandlers()

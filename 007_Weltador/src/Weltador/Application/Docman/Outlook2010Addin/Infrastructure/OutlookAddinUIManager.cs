@@ -50,11 +50,10 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             EnableOrDisableSaveAsNewDocument();
         }
 
-        private void ActiveExplorer_OnClose()
+        private void ActiveExplorer_OnClose(Explorer explorer)
         {
-            // Removes whichever explorer is active at the time the close event runs, which may not
-            // be the explorer that is closing.
-            activeExplorers.Remove(Outlook.ActiveExplorer());
+            // Removes the explorer that is closing, whichever explorer is active.
+            activeExplorers.Remove(explorer);
         }
 
         private void ActiveExplorer_OnSelectionChange()
@@ -72,11 +71,10 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
             addinRibbon.DisableDocumentControls();
         }
 
-        private void ActiveInspector_OnClose()
+        private void ActiveInspector_OnClose(Inspector inspector)
         {
-            // Same as for explorers: the active inspector is removed, not necessarily the one
-            // being closed.
-            activeInspectors.Remove(Outlook.ActiveInspector());
+            // Same as for explorers: the inspector that is closing is removed.
+            activeInspectors.Remove(inspector);
         }
 
         private void ActiveInspector_OnActivate()

@@ -110,7 +110,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                 EntryId = email.EntryID,
                 StoreId = OutlookFacade.GetParentFolderFromMailItem(email).StoreID,
                 FileName = email.Subject.IsNullOrEmpty() ? EMAIL_TEMPORARY_SUBJECT : invalidPathCharacters.Replace(email.Subject,""),
-                FileExtension = ".MSG",
+                FileExtension = GetEmailFormatFileExtension(emailFormat),
                 IsAttachmentOnly = false,
                 PostType = IsSent(email) ? EmailPostType.OUT : EmailPostType.IN,
                 SenderName = recipientsCollection.SenderName,
@@ -124,7 +124,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                 CcReceiverEmails = recipientsCollection.CcRecipientEmails,
                 MessageBody = email.Body,
                 SaveAsMethod = email.SaveAs,
-                SaveAsType = EmailSaveAsType,
+                SaveAsType = GetOutlookSaveAsType(emailFormat),
                 IsDraft = email.Subject.IsNullOrEmpty()
             };
 
