@@ -116,7 +116,12 @@ namespace Weltador.Application.Docman.Tests
             var file = NewFile("figures");
             files.Open(file);
 
-            host.OnUi(() => host.Ribbon.SaveAsNewDocument(AddinHost.Control("btnSaveAsNewDocument")));
+            host.OnUi(() =>
+            {
+                host.Ribbon.SaveAsNewDocument(AddinHost.Control("btnSaveAsNewDocument"));
+                // A second click while the export runs starts nothing.
+                host.Ribbon.SaveAsNewDocument(AddinHost.Control("btnSaveAsNewDocument"));
+            });
             AddinHost.WaitFor(() => System.Windows.Forms.Application.OpenForms.OfType<Toast>().Any());
             host.WaitUntilExported();
 

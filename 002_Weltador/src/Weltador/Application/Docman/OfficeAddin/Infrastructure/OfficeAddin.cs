@@ -87,6 +87,12 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
 
         protected void showProgressDialogAndPerformActionInBackground(BackgroundWorker backgroundWorker)
         {
+            // While an export is still running, a new one is not started, and its selection is
+            // left as it is.
+            if (backgroundWorker.IsBusy)
+            {
+                return;
+            }
 
             // The status text accumulates across calls to ShowProgressDialog, so it is cleared at
             // the start of each export run.

@@ -21,6 +21,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
             "cmMailItemSave",
             "cmMultipleItemsSave",
             "cmTextSave",
+            "cmTextSendAndSave",
             "btnSaveAsNewDocument",
             "btnSendAndSaveAsNewDocument",
             "btnAbout",
@@ -204,8 +205,7 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
         }
 
         /// <summary>
-        /// cmTextSave stays enabled even when document controls are disabled, since it is not
-        /// listed here.
+        /// Every save entry follows the document controls; the other buttons stay enabled.
         /// </summary>
         public bool GetEnabled(IRibbonControl ribbonControl)
         {
@@ -215,6 +215,8 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
                 case "btnSendAndSaveAsNewDocument":
                 case "cmMailItemSave":
                 case "cmMultipleItemsSave":
+                case "cmTextSave":
+                case "cmTextSendAndSave":
                     {
                        return DocumentControlsAreEnabled;
                     }
