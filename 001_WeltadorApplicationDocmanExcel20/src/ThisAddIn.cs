@@ -139,7 +139,8 @@ namespace Weltador.Application.Docman.Excel2010Addin
         protected override IRibbonExtensibility CreateRibbonExtensibilityObject()
         {
             this.InitializeExcelAddin();
-            this.AddinRibbon = Container.Resolve<IAddinRibbon>();
+            // After a failed initialization there is no container, and the host gets no ribbon.
+            this.AddinRibbon = Container?.Resolve<IAddinRibbon>();
 
             return this.AddinRibbon as OfficeAddinRibbon;
         }
