@@ -1,6 +1,6 @@
 // Stand-in for Microsoft Outlook's object model (Microsoft.Office.Interop.Outlook): the types that
-// the add-ins name and that the first commit's declarations (007_Weltador/src/Microsoft/**) refer
-// to without declaring, under the interop's own names. Only the members that a caller uses are
+// the add-ins name and that the first commit's declarations (the Outlook add-in's Microsoft/**)
+// refer to without declaring, under the interop's own names. Only the members that a caller uses are
 // declared; the classes that implement them are in OutlookApplication.cs, OutlookStore.cs and
 // OutlookMail.cs.
 using System.Collections;
