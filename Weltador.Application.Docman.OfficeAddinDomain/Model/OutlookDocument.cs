@@ -418,12 +418,12 @@ namespace Weltador.Application.Docman.OfficeAddinDomain.Model
                 DocPostType = "In";
                 Attention = SenderName;
                 // An unset time leaves the date empty, as in ToString.
-                LetterDate = ReceivedTime.Equals(DateTime.MinValue) ? null : ReceivedTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ");
+                LetterDate = ReceivedTime.Equals(DateTime.MinValue) ? null : ReceivedTime.ToUniversalTime().ToString(STANDARD_DATE_FORMAT);
             }
             else
             {
                 DocPostType = "Out";
-                LetterDate = SentTime.Equals(DateTime.MinValue) ? null : SentTime.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ");
+                LetterDate = SentTime.Equals(DateTime.MinValue) ? null : SentTime.ToUniversalTime().ToString(STANDARD_DATE_FORMAT);
                 Attention = ToReceiverNames;
                 // CC names are appended after a semicolon only when present, e.g. "A" and "B" give
                 // "A;B".
