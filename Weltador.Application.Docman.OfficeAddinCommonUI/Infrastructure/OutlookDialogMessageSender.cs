@@ -40,10 +40,10 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.Infrastructure
         /// </summary>
         public FullEmailSaveOptions AskUserEveryTime(string language)
         {
-            using (AskMeEveryTime dlgResult = new AskMeEveryTime(localizationService, language))
+            using (AskMeEveryTime askMeEveryTimeDialog = new AskMeEveryTime(localizationService, language))
             {
-                dlgResult.ShowDialog();
-                return dlgResult.FullSaveOptions;
+                askMeEveryTimeDialog.ShowDialog();
+                return askMeEveryTimeDialog.FullSaveOptions;
             }
         }
     }

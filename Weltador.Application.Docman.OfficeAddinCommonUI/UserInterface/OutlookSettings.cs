@@ -142,7 +142,7 @@ namespace Weltador.Application.Docman.OfficeAddinCommonUI.UserInterface
       private void LoadEmailFormat()
       {
          // This relies on the EmailFormat enum values matching the item order added in
-         // LocalizeForm (0 Html through 4 Eml). Setting the index fires
+         // LocalizeForm (0 MSG through 4 WORD). Setting the index fires
          // ddExportFormats_SelectedIndexChanged, which writes the same value back.
          ddExportFormats.SelectedIndex = (int)Settings.EmailFormat;
       }
