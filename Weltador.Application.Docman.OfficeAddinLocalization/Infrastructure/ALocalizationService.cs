@@ -154,9 +154,7 @@ namespace Weltador.Application.Docman.OfficeAddinLocalization.Infrastructure
             // DefaultLanguageCode.
             try
             {
-                var initialLanguage = languageLoader.GetLanguageCode(GetInitialLanguageBasedOnSupportedLanguages());
-
-                return initialLanguage;
+                return languageLoader.GetLanguageCode(GetInitialLanguageBasedOnSupportedLanguages());
             }
             catch (Exception)
             {
@@ -172,8 +170,7 @@ namespace Weltador.Application.Docman.OfficeAddinLocalization.Infrastructure
             // Any exception while resolving the culture yields DefaultLanguage.
             try
             {
-                var initialLanguage = GetInitialLanguageBasedOnSupportedLanguages();
-                return initialLanguage;
+                return GetInitialLanguageBasedOnSupportedLanguages();
             }
             catch (Exception)
             {

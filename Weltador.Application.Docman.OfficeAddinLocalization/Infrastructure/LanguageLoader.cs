@@ -94,8 +94,7 @@ namespace Weltador.Application.Docman.OfficeAddinLocalization.Infrastructure
 
         private IList<string> GetAvailableLanguagesFromLanguagesFolder()
         {
-            var languages = supportedLanguages.MapLanguageCodes(GetAvailableLanguageCodes());
-            return languages;
+            return supportedLanguages.MapLanguageCodes(GetAvailableLanguageCodes());
         }
         
         public string GetLanguageCode(string language)

@@ -65,8 +65,7 @@ namespace Weltador.Application.Docman.OfficeAddinLocalization.Infrastructure
         {
             // DataDirectory is only available for network-deployed applications, which is why this
             // is reached only through IsProductionEnvironment.
-            string path = ApplicationDeployment.CurrentDeployment.DataDirectory;
-            return path;
+            return ApplicationDeployment.CurrentDeployment.DataDirectory;
         }
 
         private string GetLanguageFilesPathForDevelopmentEnvironment()
@@ -74,8 +73,7 @@ namespace Weltador.Application.Docman.OfficeAddinLocalization.Infrastructure
             Assembly assembly = Assembly.GetExecutingAssembly();
             // CodeBase is a file URI, and LocalPath turns it into a file-system path.
             var uri = new Uri(assembly.CodeBase);
-            var path = Path.GetDirectoryName(uri.LocalPath.ToString());
-            return path;
+            return Path.GetDirectoryName(uri.LocalPath);
         }
 
         public string DefaultLanguageFile
