@@ -122,16 +122,16 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
                 // Later messages are separated by a blank line, e.g. "A\n" then "A\n\nB\n".
                 ProgressDialogStatusText = ProgressDialogStatusText + Environment.NewLine + statusText + Environment.NewLine;
             }
-            ProgressIndicatorDialog progDlg = new ProgressIndicatorDialog();
-            progDlg.StartPosition = FormStartPosition.CenterScreen;
+            ProgressIndicatorDialog progressDialog = new ProgressIndicatorDialog();
+            progressDialog.StartPosition = FormStartPosition.CenterScreen;
           
-            progDlg.Show();
-            progDlg.setOperationStatus(ProgressDialogStatusText);
+            progressDialog.Show();
+            progressDialog.setOperationStatus(ProgressDialogStatusText);
             
             // Blocks the calling thread for one second so the dialog stays visible before it
             // closes.
             Thread.Sleep(1000);
-            progDlg.Close();
+            progressDialog.Close();
         }
 
         private void bgWorkerToExportToIee_DoWork(object sender, DoWorkEventArgs doWorkEventArgs)

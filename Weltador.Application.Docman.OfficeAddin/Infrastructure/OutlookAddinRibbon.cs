@@ -57,8 +57,6 @@ namespace Weltador.Application.Docman.OfficeAddin.Infrastructure
                     return Resources._16x16_save_new_doc;
                 }
 
-                // This id has an image and label here but is absent from controlIds, so RefreshUI
-                // never invalidates it.
                 case "cmTextSendAndSave":
                 {
                     return Resources._16x16_send_and_save_new_doc;
