@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Weltador.Application.Docman.OfficeAddinStorage.Interfaces;
 using Microsoft.Win32;
 using Weltador.Application.Docman.OfficeAddinLocalization.Interfaces;
+using Weltador.Application.Docman.OfficeAddinLocalization.Model;
 using Weltador.Application.Docman.OfficeAddinDomain.Interfaces;
 using Weltador.Application.Docman.OfficeAddinDomain.Model;
 
@@ -56,7 +57,7 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
             // A new repository starts out valid; only the read methods turn it invalid, and only
             // ResetValidation turns it valid again.
             isValid = true;
-            isInvalidBecause = new List<Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings>();
+            isInvalidBecause = new List<LocalizedStrings>();
 
             SetupDefaultSettings();
         }
@@ -220,7 +221,7 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
             // An unknown value marks the repository invalid, records the reason and repairs the
             // registry with the default.
             isValid = false;
-            AppendErrorMessage(Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings.DlgErrorMsgTargetScreenInRegistryIsInvalid);
+            AppendErrorMessage(LocalizedStrings.DlgErrorMsgTargetScreenInRegistryIsInvalid);
             Write(TARGET_SCREEN, DefaultSettings.TargetScreen.ToString());
             return DefaultSettings.TargetScreen;
         }
@@ -229,11 +230,11 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
         /// The general invalid-settings message is always first in the list, followed by one entry
         /// for each bad setting.
         /// </summary>
-        protected void AppendErrorMessage(Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings errorMessage)
+        protected void AppendErrorMessage(LocalizedStrings errorMessage)
         {
             if (isInvalidBecause.Count == 0)
             {
-                isInvalidBecause.Add(Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings.DlgErrorMsgRegistryError);
+                isInvalidBecause.Add(LocalizedStrings.DlgErrorMsgRegistryError);
             }
             isInvalidBecause.Add(errorMessage);            
         }
@@ -286,8 +287,8 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
             }
         }
 
-        protected IList<Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings> isInvalidBecause;
-        public virtual IList<Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings> IsInvalidBecause
+        protected IList<LocalizedStrings> isInvalidBecause;
+        public virtual IList<LocalizedStrings> IsInvalidBecause
         {
             get
             {
@@ -302,7 +303,7 @@ namespace Weltador.Application.Docman.OfficeAddinStorage.Infrastructure
         public virtual void ResetValidation()
         {
             isValid = true;
-            isInvalidBecause = new List<Weltador.Application.Docman.OfficeAddinLocalization.Model.LocalizedStrings>();
+            isInvalidBecause = new List<LocalizedStrings>();
         }
     }
 }
