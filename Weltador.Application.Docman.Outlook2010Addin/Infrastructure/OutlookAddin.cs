@@ -287,17 +287,17 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                 // Only the entry ID and search key columns are kept, which keeps each pass through
                 // the table small.
                 tab.Columns.RemoveAll();
-                tab.Columns.Add("http://schemas.microsoft.com/mapi/proptag/0x0FFF0102");
-                tab.Columns.Add("http://schemas.microsoft.com/mapi/proptag/0x300B0102"); 
+                tab.Columns.Add(OutlookFacade.MAPI_PR_ENTRY_ID);
+                tab.Columns.Add(OutlookFacade.MAPI_PR_SEARCH_KEY);
 
-                var t = sentMailFolder.Items;
+                var sentMailItems = sentMailFolder.Items;
                 int rows = tab.GetRowCount();
 
                 while (tab.EndOfTable == false)
                 {
                     var nextRow = tab.GetNextRow();
-                    var searchKey = (nextRow != null ? nextRow.BinaryToString("http://schemas.microsoft.com/mapi/proptag/0x300B0102") : "<null>");
-                    var colorCategory = nextRow.Parent;
+                    var searchKey = (nextRow != null ? nextRow.BinaryToString(OutlookFacade.MAPI_PR_SEARCH_KEY) : "<null>");
+                    var parentTable = nextRow.Parent;
 
                     // Search keys are compared as the string form of their binary value, the same
                     // form that GetSearchKey stored.
@@ -306,7 +306,7 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
                         ShowProgressDialogOutlook(localizationService.Get(LocalizedStrings.String_MailSenderIdentified, AddinSettings.Language));
 
                         found = true;
-                        mails.Add(outlookNameSpace.GetItemFromID(nextRow.BinaryToString("http://schemas.microsoft.com/mapi/proptag/0x0FFF0102"),
+                        mails.Add(outlookNameSpace.GetItemFromID(nextRow.BinaryToString(OutlookFacade.MAPI_PR_ENTRY_ID),
                                 mailContainer.StoreId) as MailItem);
 
                         ShowProgressDialogOutlook(localizationService.Get(LocalizedStrings.MailCategoryTransferedToWeltador, AddinSettings.Language));

@@ -156,9 +156,8 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
 
         public static string GetMailAddress(AddressEntry addressEntry)
         {
-            const string szPrSmtpAddress = MAPI_PR_SMTP_ADDRESS;
             PropertyAccessor pa = addressEntry.PropertyAccessor;
-            object resultAsObject = pa.GetProperty(szPrSmtpAddress);
+            object resultAsObject = pa.GetProperty(MAPI_PR_SMTP_ADDRESS);
             // Anything other than a string, such as a missing property, gives null.
             if (resultAsObject is string)
                 return resultAsObject as string;
@@ -167,9 +166,8 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
 
         public static string GetMailAddress(Recipient recipient)
         {
-            const string szPrSmtpAddress = MAPI_PR_SMTP_ADDRESS;
             PropertyAccessor pa = recipient.PropertyAccessor;
-            object resultAsObject = pa.GetProperty(szPrSmtpAddress);
+            object resultAsObject = pa.GetProperty(MAPI_PR_SMTP_ADDRESS);
             if (resultAsObject is string)
                 return resultAsObject as string;
             return null;
@@ -177,9 +175,8 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
 
         public static string GetRecipientType(Recipient recipient)
         {
-            const string szPrRecipientType = MAPI_PR_RECIPIENT_TYPE;
             PropertyAccessor pa = recipient.PropertyAccessor;
-            object resultAsObject = pa.GetProperty(szPrRecipientType);
+            object resultAsObject = pa.GetProperty(MAPI_PR_RECIPIENT_TYPE);
             // The recipient type is read as a 32-bit integer and returned as its decimal text;
             // other types give null.
             if (resultAsObject is Int32)
@@ -189,9 +186,8 @@ namespace Weltador.Application.Docman.Outlook2010Addin.Infrastructure
 
         public static string GetSearchKey(MailItem mailItem)
         {
-            const string szPrSearchKey = MAPI_PR_SEARCH_KEY;
             PropertyAccessor pa = mailItem.PropertyAccessor;
-            object resultAsObject = pa.GetProperty(szPrSearchKey);
+            object resultAsObject = pa.GetProperty(MAPI_PR_SEARCH_KEY);
             // The binary search key is turned into its hex string form so it can be stored and
             // compared as text.
             if (resultAsObject is byte[])
